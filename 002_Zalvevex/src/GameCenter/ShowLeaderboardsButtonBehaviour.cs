@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Zenject;
+
+namespace Zalvevex.GameCenter
+{
+    /// <summary>
+    /// Opens the platform leaderboard UI through the injected manager.
+    /// </summary>
+    [RequireComponent(typeof(Button))]
+    public class ShowLeaderboardsButtonBehaviour : MonoBehaviour
+    {
+        [Inject] private readonly GameCenterManager _gameCenterManager;
+        
+        private void Awake()
+        {
+            GetComponent<Button>().onClick.AddListener(OnButtonClick);
+        }
+
+        private void OnButtonClick()
+        {
+            _gameCenterManager.ShowLeaderboardWindow();
+        }
+    }
+}

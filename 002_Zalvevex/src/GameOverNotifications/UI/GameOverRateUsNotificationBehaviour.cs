@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Zalvevex.GameOverNotifications.UI
+{
+    /// <summary>
+    /// Rate-us notice whose availability check always answers false.
+    /// </summary>
+    public class GameOverRateUsNotificationBehaviour : GameOverNotificationBehaviour
+    {
+        public Button rateUsButton;
+
+        protected override void Awake()
+        {
+            base.Awake();
+
+            rateUsButton.onClick.AddListener(OnRateUsClick);
+
+        }
+
+        private void OnRateUsClick()
+        {
+
+        }
+
+        public override bool IsAvailable()
+        {
+            return false;
+        }
+    }
+}

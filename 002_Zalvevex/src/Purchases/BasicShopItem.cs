@@ -1,0 +1,32 @@
+using Zalvevex.Inventory;
+using UnityEngine;
+
+namespace Zalvevex.Purchases
+{
+    /// <summary>
+    /// Always available and hands out its single item. The name and description are fixed texts.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Purchases/Shop Items/Basic Shop Item")]
+    public class BasicShopItem : ShopItem
+    {
+        public override void Receive()
+        {
+            item.Receive();
+        }
+
+        public override bool IsAvailable()
+        {
+            return true;
+        }
+
+        public override string GetLocalizedName()
+        {
+            return "NO NAME";
+        }
+
+        public override string GetDescription()
+        {
+            return "NO DESCRIPTION";
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Entitas;
+using Zenject;
+
+namespace Zalvevex.Purchases
+{
+	public class InitPermanentShopItemsSystem : IInitializeSystem
+	{
+		private readonly Contexts _contexts;
+
+		[Inject]
+		private readonly PermanentShopItemsConfig _permanentShopItemsConfig;
+
+
+		public InitPermanentShopItemsSystem(Contexts contexts)
+		{
+			_contexts = contexts;
+		}
+
+		/// <summary>
+		/// Creates one meta entity per configured permanent item in config order; duplicates give
+		/// separate entities.
+		/// </summary>
+		public void Initialize()
+		{
+			var items = _permanentShopItemsConfig.items;
+			foreach (var item in items)
+			{
+				var purchasesHistoryEntity = _contexts.meta.CreateEntity();
+				purchasesHistoryEntity.AddPermanentShopItem(item);
+			}
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Zenject;
+
+
+namespace Zalvevex.Purchases
+{
+    [CreateAssetMenu(menuName = "Purchases/Purchases Installer")]
+    public class PurchasesInstaller : ScriptableObjectInstaller
+    {
+        public PurchasesConfig purchasesConfig;
+
+        public override void InstallBindings()
+        {
+            // One shared PurchasesService for the whole container.
+            Container.Bind<PurchasesService>().AsSingle();
+            purchasesConfig.BindConfigs(Container);
+            // Currency assets also need injection, and the config does not queue them.
+            foreach (var item in purchasesConfig.currencies)
+            {
+                Container.QueueForInject(item);
+            }
+            
+            Container.Bind<InAppPopupService>().AsTransient();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Zalvevex.Board;
+using UnityEngine;
+
+namespace Zalvevex.Quests {
+	[CreateAssetMenu(menuName = "Quests/Visit Biomes")]
+	public class VisitBiomesQuest : Quest {
+		
+		public VisitBiomesQuestTierSettings[] tierSettings;
+		
+		public override QuestTierSettings[] GetTierSettings() {
+			return tierSettings;
+		}
+
+		/// <summary>
+		/// The tier array is indexed by position, not by questId. Only the biome name is formatted,
+		/// never the goal.
+		/// </summary>
+		public override string GetDescription(int questId, int goal, string[] parameters) {
+			return string.Format(_localization.GetLocalizedText(localizationKey),
+				_localization.GetLocalizedText(tierSettings[questId].biome.biomeName));
+		}
+	}
+	
+}

@@ -1,0 +1,26 @@
+using Zalvevex.Board;
+using UnityEngine;
+
+namespace Zalvevex.Quests {
+	[CreateAssetMenu(menuName = "Quests/Visit Tilesets")]
+	public class VisitTilesetsQuest : Quest {
+		
+		public VisitTilesetsQuestTierSettings[] tierSettings;
+
+		public override QuestTierSettings[] GetTierSettings() {
+			return tierSettings;
+		}
+
+		/// <summary>
+		/// The tier is looked up by questId. Only the tileset group's name is formatted, not the
+		/// goal.
+		/// </summary>
+		public override string GetDescription(int tier, int goal, string[] parameters) {
+			var sett = GetSettingsWithId(tier) as VisitTilesetsQuestTierSettings;
+			
+			return string.Format(_localization.GetLocalizedText(localizationKey),
+				_localization.GetLocalizedText(sett.tilesets.name_key));
+		}
+	}
+	
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    [Unique]
+    [Core]
+    public class TvDeviceComponent : IComponent { }
+
+}
