@@ -1,0 +1,133 @@
+// Stand-in for Unity IAP (UnityEngine.Purchasing; the store is not rebuilt here): it starts at once with the
+// products it is given, and answers every purchase unpaid, as cancelled by the user. AnswerPaid is not Unity API:
+// only a test's own call sets it, to have purchases answered paid.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Purchasing
+{
+	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+	public enum PurchaseProcessingResult { Complete, Pending }
+
+	public interface IPurchasingModule { }
+
+	public class StandardPurchasingModule : IPurchasingModule
+	{
+		private static readonly StandardPurchasingModule s_instance = new StandardPurchasingModule();
+		public static StandardPurchasingModule Instance() { return s_instance; }
+	}
+
+	public class ProductDefinition
+	{
+		public string id { get; private set; }
+		public ProductType type { get; private set; }
+		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+	}
+
+	// The store sends no catalogue here, so there is no price to show.
+	public class ProductMetadata
+	{
+		public string localizedPriceString = "";
+	}
+
+	public class Product
+	{
+		public ProductDefinition definition { get; private set; }
+		public ProductMetadata metadata { get; private set; }
+		public bool availableToPurchase { get { return true; } }
+		public bool hasReceipt { get { return receipt != null; } }
+		public string receipt { get; internal set; }
+
+		internal Product(ProductDefinition definition) { this.definition = definition; metadata = new ProductMetadata(); }
+	}
+
+	public class ProductCollection
+	{
+		private readonly List<Product> _all;
+		internal ProductCollection(IEnumerable<Product> products) { _all = products.ToList(); }
+		public Product[] all { get { return _all.ToArray(); } }
+		public Product WithID(string id) { return _all.FirstOrDefault(p => p.definition.id == id); }
+	}
+
+	public class ConfigurationBuilder
+	{
+		internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
+
+		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) { return new ConfigurationBuilder(); }
+
+		public ConfigurationBuilder AddProduct(string id, ProductType type)
+		{
+			if (products.All(p => p.id != id)) products.Add(new ProductDefinition(id, type));
+			return this;
+		}
+	}
+
+	public class PurchaseEventArgs
+	{
+		public Product purchasedProduct { get; private set; }
+		internal PurchaseEventArgs(Product product) { purchasedProduct = product; }
+	}
+
+	public interface IStoreListener
+	{
+		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+		void OnInitializeFailed(InitializationFailureReason error);
+		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+		void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
+	}
+
+	public interface IStoreController
+	{
+		ProductCollection products { get; }
+		void InitiatePurchase(Product product);
+		void InitiatePurchase(string productId);
+	}
+
+	public interface IExtensionProvider { }
+
+	public static class UnityPurchasing
+	{
+		// Not Unity API: a test sets this to have purchases answered paid.
+		public static bool AnswerPaid;
+
+		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+		{
+			var store = new Store(listener, builder.products.Select(d => new Product(d)));
+			listener.OnInitialized(store, store);
+		}
+
+		private class Store : IStoreController, IExtensionProvider
+		{
+			private readonly IStoreListener _listener;
+			private int _transactions;
+
+			public Store(IStoreListener listener, IEnumerable<Product> products)
+			{
+				_listener = listener;
+				this.products = new ProductCollection(products);
+			}
+
+			public ProductCollection products { get; private set; }
+
+			public void InitiatePurchase(string productId)
+			{
+				InitiatePurchase(products.WithID(productId) ?? new Product(new ProductDefinition(productId, ProductType.Consumable)));
+			}
+
+			public void InitiatePurchase(Product product)
+			{
+				if (products.WithID(product.definition.id) == null)
+					_listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
+				else if (!AnswerPaid)
+					_listener.OnPurchaseFailed(product, PurchaseFailureReason.UserCancelled);
+				else
+				{
+					product.receipt = "{\"Store\":\"stand-in\",\"TransactionID\":\"" + ++_transactions + "\"}";
+					_listener.ProcessPurchase(new PurchaseEventArgs(product));
+				}
+			}
+		}
+	}
+}
