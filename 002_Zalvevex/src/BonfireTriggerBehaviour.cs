@@ -1,5 +1,4 @@
 using Zalvevex.Common;
-using Zalvevex.Environment.Locations.Plot;
 using UnityEngine;
 using Zenject;
 

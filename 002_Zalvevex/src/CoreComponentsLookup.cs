@@ -28,7 +28,7 @@ using Zalvevex.Traps;
 /// <summary>
 /// Fixed slot table for the core context. Each constant is the position of its component in
 /// componentNames and componentTypes. The constants are listed by name, but their values follow the
-/// array order, from Children at 0 to TrapId at 95.
+/// array order, from Children at 0 to WindowOpenedListener at 99.
 /// </summary>
 public static class CoreComponentsLookup {
     /// <summary>
@@ -38,9 +38,10 @@ public static class CoreComponentsLookup {
     /// </summary>
     public const int Acceleration = 48;
     public const int Actor = 5;
-    public const int BiomeSoundTimer = 84;
+    public const int BiomeSoundTimer = 85;
     public const int CameraTarget = 45;
-    public const int CharacterSoundsSet = 85;
+    public const int CharacterSoundsSet = 84;
+    public const int Chromebook = 96;
     /// <summary>
     /// Children takes slot 0 only because it heads both arrays.
     /// </summary>
@@ -70,6 +71,7 @@ public static class CoreComponentsLookup {
     public const int ExtraLifes = 28;
     public const int FaceDestination = 50;
     public const int FacingVelocity = 51;
+    public const int GamepadInputListener = 97;
     public const int Grounded = 19;
     public const int ImmortalityActive = 30;
     public const int ImmortalityView = 31;
@@ -137,16 +139,18 @@ public static class CoreComponentsLookup {
     public const int Timer = 87;
     public const int Trap = 94;
     public const int TrapId = 95;
+    public const int TvDevice = 98;
     public const int VelocityBasedTween = 61;
     public const int Velocity = 62;
     public const int VelocityModifierView = 43;
+    public const int WindowOpenedListener = 99;
 
     /// <summary>
-    /// Every entity is built with this many slots. It must equal the length of both arrays (96),
+    /// Every entity is built with this many slots. It must equal the length of both arrays (100),
     /// which is one more than the highest index. A constant at or above it is out of range for
     /// every entity.
     /// </summary>
-    public const int TotalComponents = 96;
+    public const int TotalComponents = 100;
 
     /// <summary>
     /// Display name for each slot, read by index. For example, componentNames[Actor] is "Actor"
@@ -249,7 +253,11 @@ public static class CoreComponentsLookup {
         "StartProjectile",
         "ThreateningShooterTrap",
         "Trap",
-        "TrapId"
+        "TrapId",
+        "Chromebook",
+        "GamepadInputListener",
+        "TvDevice",
+        "WindowOpenedListener"
     };
 
     /// <summary>
@@ -334,7 +342,7 @@ public static class CoreComponentsLookup {
         typeof(PlayerMovementDestinationListenerComponent),
         typeof(PlayerSpeedModifierListenerComponent),
         typeof(PlayerTileCoordsListenerComponent),
-        typeof(SkinViewComponent),
+        typeof(Zalvevex.Player.SkinViewComponent),
         typeof(PlayerComponent),
         typeof(PositionComponent),
         typeof(PrefabComponent),
@@ -354,6 +362,10 @@ public static class CoreComponentsLookup {
         typeof(StartProjectileComponent),
         typeof(ThreateningShooterTrapComponent),
         typeof(TrapComponent),
-        typeof(TrapIdComponent)
+        typeof(TrapIdComponent),
+        typeof(ChromebookComponent),
+        typeof(GamepadInputListenerComponent),
+        typeof(TvDeviceComponent),
+        typeof(WindowOpenedListenerComponent)
     };
 }

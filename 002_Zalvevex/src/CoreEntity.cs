@@ -187,6 +187,27 @@ public sealed class CoreEntity : Entity, IActorEntity, IChildrenEntity, ICyclesT
         RemoveComponent(CoreComponentsLookup.CharacterSoundsSet);
     }
 
+    static readonly ChromebookComponent chromebookComponent = new ChromebookComponent();
+
+    public bool isChromebook {
+        get { return HasComponent(CoreComponentsLookup.Chromebook); }
+        set {
+            if (value != isChromebook) {
+                var index = CoreComponentsLookup.Chromebook;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : chromebookComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
     public ChildrenComponent children { get { return (ChildrenComponent)GetComponent(CoreComponentsLookup.Children); } }
     public bool hasChildren { get { return HasComponent(CoreComponentsLookup.Children); } }
 
@@ -850,6 +871,15 @@ public sealed class CoreEntity : Entity, IActorEntity, IChildrenEntity, ICyclesT
 
     public void RemoveFacingVelocity() {
         RemoveComponent(CoreComponentsLookup.FacingVelocity);
+    }
+
+    public GamepadInputListenerComponent gamepadInputListener { get { return (GamepadInputListenerComponent)GetComponent(CoreComponentsLookup.GamepadInputListener); } }
+
+    public void AddGamepadInputListener(IGamepadInputListener newInstance) {
+        var index = CoreComponentsLookup.GamepadInputListener;
+        var component = CreateComponent<GamepadInputListenerComponent>(index);
+        component.instance = newInstance;
+        AddComponent(index, component);
     }
 
     static readonly GroundedComponent groundedComponent = new GroundedComponent();
@@ -2111,22 +2141,22 @@ public sealed class CoreEntity : Entity, IActorEntity, IChildrenEntity, ICyclesT
         }
     }
 
-    public SkinViewComponent skinView { get { return (SkinViewComponent)GetComponent(CoreComponentsLookup.SkinView); } }
+    public Zalvevex.Player.SkinViewComponent skinView { get { return (Zalvevex.Player.SkinViewComponent)GetComponent(CoreComponentsLookup.SkinView); } }
     public bool hasSkinView { get { return HasComponent(CoreComponentsLookup.SkinView); } }
 
     /// <summary>
     /// The skin view is stored by reference.
     /// </summary>
-    public void AddSkinView(ISkinView newInstance) {
+    public void AddSkinView(Zalvevex.Player.ISkinView newInstance) {
         var index = CoreComponentsLookup.SkinView;
-        var component = CreateComponent<SkinViewComponent>(index);
+        var component = CreateComponent<Zalvevex.Player.SkinViewComponent>(index);
         component.instance = newInstance;
         AddComponent(index, component);
     }
 
-    public void ReplaceSkinView(ISkinView newInstance) {
+    public void ReplaceSkinView(Zalvevex.Player.ISkinView newInstance) {
         var index = CoreComponentsLookup.SkinView;
-        var component = CreateComponent<SkinViewComponent>(index);
+        var component = CreateComponent<Zalvevex.Player.SkinViewComponent>(index);
         component.instance = newInstance;
         ReplaceComponent(index, component);
     }
@@ -2356,6 +2386,27 @@ public sealed class CoreEntity : Entity, IActorEntity, IChildrenEntity, ICyclesT
         RemoveComponent(CoreComponentsLookup.TrapId);
     }
 
+    static readonly TvDeviceComponent tvDeviceComponent = new TvDeviceComponent();
+
+    public bool isTvDevice {
+        get { return HasComponent(CoreComponentsLookup.TvDevice); }
+        set {
+            if (value != isTvDevice) {
+                var index = CoreComponentsLookup.TvDevice;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : tvDeviceComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
     public VelocityBasedTweenComponent velocityBasedTween { get { return (VelocityBasedTweenComponent)GetComponent(CoreComponentsLookup.VelocityBasedTween); } }
     public bool hasVelocityBasedTween { get { return HasComponent(CoreComponentsLookup.VelocityBasedTween); } }
 
@@ -2426,5 +2477,14 @@ public sealed class CoreEntity : Entity, IActorEntity, IChildrenEntity, ICyclesT
 
     public void RemoveVelocityModifierView() {
         RemoveComponent(CoreComponentsLookup.VelocityModifierView);
+    }
+
+    public WindowOpenedListenerComponent windowOpenedListener { get { return (WindowOpenedListenerComponent)GetComponent(CoreComponentsLookup.WindowOpenedListener); } }
+
+    public void AddWindowOpenedListener(IWindowOpenedListener newInstance) {
+        var index = CoreComponentsLookup.WindowOpenedListener;
+        var component = CreateComponent<WindowOpenedListenerComponent>(index);
+        component.instance = newInstance;
+        AddComponent(index, component);
     }
 }

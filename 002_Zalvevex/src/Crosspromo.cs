@@ -1,7 +1,6 @@
 using CrosspromoClient;
 using Zalvevex;
 using UnityEngine;
-using UnityEngine.Networking;
 using Zenject;
 
 public class Crosspromo : MonoBehaviour, IGameStateListener

@@ -143,8 +143,9 @@ public static class MetaComponentsLookup {
     public const int StoregeReloadListener = 125;
     public const int UserId = 126;
     public const int Round = 127;
+    public const int ApplicationClosedListener = 128;
 
-    public const int TotalComponents = 128;
+    public const int TotalComponents = 129;
 
     public static readonly string[] componentNames = {
         "AdEndData",
@@ -274,7 +275,8 @@ public static class MetaComponentsLookup {
         "SessionsCount",
         "StoregeReloadListener",
         "UserId",
-        "Round"
+        "Round",
+        "ApplicationClosedListener"
     };
 
     public static readonly System.Type[] componentTypes = {
@@ -405,6 +407,7 @@ public static class MetaComponentsLookup {
         typeof(Zalvevex.Session.SessionsCountComponent),
         typeof(Zalvevex.StoregeReloadListenerComponent),
         typeof(Zalvevex.User.UserIdComponent),
-        typeof(Tabsco.Round.RoundComponent)
+        typeof(Tabsco.Round.RoundComponent),
+        typeof(Zalvevex.ApplicationClosedListenerComponent)
     };
 }

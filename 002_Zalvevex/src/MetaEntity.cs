@@ -100,6 +100,13 @@ public sealed class MetaEntity : Entitas.Entity, IDestroyEntity {
         RemoveComponent(4);
     }
 
+    public void AddApplicationClosedListener(Zalvevex.IApplicationClosedListener newInstance) {
+        var index = 128;
+        var component = CreateComponent<Zalvevex.ApplicationClosedListenerComponent>(index);
+        component.instance = newInstance;
+        AddComponent(index, component);
+    }
+
     public Zalvevex.Board.BiomeChangedListenerComponent biomeChangedListener { get { return (Zalvevex.Board.BiomeChangedListenerComponent)GetComponent(5); } }
     public bool hasBiomeChangedListener { get { return HasComponent(5); } }
 

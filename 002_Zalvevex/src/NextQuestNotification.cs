@@ -3,7 +3,6 @@ using Zalvevex;
 using Zalvevex.Common;
 using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.Quests;
-using Zalvevex.ScreenManager;
 using UnityEngine;
 using Zenject;
 

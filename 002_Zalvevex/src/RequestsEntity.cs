@@ -263,6 +263,17 @@ public sealed class RequestsEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
+    public Zalvevex.GameInput.GamepadInputComponent gamepadInput { get { return (Zalvevex.GameInput.GamepadInputComponent)GetComponent(RequestsComponentsLookup.GamepadInput); } }
+
+    public bool hasGamepadInput { get { return HasComponent(RequestsComponentsLookup.GamepadInput); } }
+
+    public void AddGamepadInput(Zalvevex.GamepadButton newButton) {
+        var index = RequestsComponentsLookup.GamepadInput;
+        var component = CreateComponent<Zalvevex.GameInput.GamepadInputComponent>(index);
+        component.button = newButton;
+        AddComponent(index, component);
+    }
+
     public Zalvevex.Effect.Immortality.ImmortalityRequestComponent immortalityRequest { get { return (Zalvevex.Effect.Immortality.ImmortalityRequestComponent)GetComponent(RequestsComponentsLookup.ImmortalityRequest); } }
 
     public bool hasImmortalityRequest { get { return HasComponent(RequestsComponentsLookup.ImmortalityRequest); } }

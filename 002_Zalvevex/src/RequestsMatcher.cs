@@ -27,6 +27,7 @@ public sealed class RequestsMatcher {
     static Entitas.IMatcher<RequestsEntity> _matcherExpBonusRequest;
     static Entitas.IMatcher<RequestsEntity> _matcherExtraLifesRequest;
     static Entitas.IMatcher<RequestsEntity> _matcherGachaDrawRequested;
+    static Entitas.IMatcher<RequestsEntity> _matcherGamepadInput;
     static Entitas.IMatcher<RequestsEntity> _matcherImmortalityRequest;
     static Entitas.IMatcher<RequestsEntity> _matcherIncreaseSkinExperienceRequest;
     static Entitas.IMatcher<RequestsEntity> _matcherInvincibilityRequest;
@@ -149,6 +150,18 @@ public sealed class RequestsMatcher {
             }
 
             return _matcherGachaDrawRequested;
+        }
+    }
+
+    public static Entitas.IMatcher<RequestsEntity> GamepadInput {
+        get {
+            if (_matcherGamepadInput == null) {
+                var matcher = (Entitas.Matcher<RequestsEntity>)Entitas.Matcher<RequestsEntity>.AllOf(RequestsComponentsLookup.GamepadInput);
+                matcher.componentNames = RequestsComponentsLookup.componentNames;
+                _matcherGamepadInput = matcher;
+            }
+
+            return _matcherGamepadInput;
         }
     }
 

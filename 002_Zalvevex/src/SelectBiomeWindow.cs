@@ -75,7 +75,7 @@ namespace Zalvevex
         // labels keep their previous content.
         if (Contexts.sharedInstance.meta.startingBiome.value != biome) continue;
         
-        swiper.CenterSwiperOnObject(gameObject, centered: true);
+        swiper.CenterSwiperOnObject(gameObject, instant: true);
         _previewBiome = biome;
         // Updates directly, without the swap animation.
         UpdateCallback();

@@ -61,19 +61,20 @@ namespace Zalvevex {
 
 		public void Init(SkinShopItem skinShopItem) {
 			_skinShopItem = skinShopItem;
-			// Every Init call creates two new listener entities for this view.
-			_contexts.ui.CreateEntity().AddInAppItemListener(this);
-			_contexts.ui.CreateEntity().AddSkinView(this);
+			// Registered on the first Init only, so re-initialising does not stack listeners.
+			if (!_initialized) {
+				_contexts.ui.CreateEntity().AddInAppItemListener(this);
+				_contexts.ui.CreateEntity().AddSkinView(this);
+				buyButton.onClick.AddListener(OnBuyClick);
+			}
 
 			// On re-initialization the previous texture is released before a new one is requested.
 			if(_renderTexture != null)
 				_modelRenderTextureMaker.RemoveTexture(_renderTexture);
 			
 			// The card texture is 344 by 512.
-			_renderTexture = _modelRenderTextureMaker.GetRenderTexture(skinShopItem.item.skin.prefab, 344, 512, "Idle1");
+			_renderTexture = _modelRenderTextureMaker.GetRenderTexture((skinShopItem.item as Inventory.SkinItem).skin.prefab, 344, 512, "Idle1");
 			skinImage.texture = _renderTexture;
-
-			buyButton.onClick.AddListener(OnBuyClick);
 
 			_initialized = true;
 			
@@ -81,7 +82,7 @@ namespace Zalvevex {
 		}
 
 		private void Refresh() {
-			var skin = _skinShopItem.item.skin;
+			var skin = (_skinShopItem.item as Inventory.SkinItem).skin;
 			
 			var rarity = _skinsService.GetRarityMap(skin);
 			bgImage.sprite = rarity.bgSprite;
@@ -145,7 +146,7 @@ namespace Zalvevex {
 
 		public void UpdateView(PlayerSkin skin) {
 			// Only the card that shows this exact skin refreshes.
-			if (_skinShopItem.item.skin == skin) {
+			if ((_skinShopItem.item as Inventory.SkinItem).skin == skin) {
 				Refresh();
 			}
 		}

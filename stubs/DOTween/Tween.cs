@@ -233,7 +233,8 @@ namespace DG.Tweening
 		// Forward, callbacks fire as they are passed; backward (rewinding, yoyo) only values are set.
 		private void RenderItems(float a, float b, bool fire)
 		{
-			bool forward = b >= a;
+			if (a == b) return;
+			bool forward = b > a;
 			float lo = Math.Min(a, b), hi = Math.Max(a, b);
 			for (int n = 0; n < _items.Count; n++)
 			{

@@ -11,6 +11,7 @@ namespace Entitas {
 
 	public class EntitasException : Exception {
 		public EntitasException(string message) : base(message) { }
+		public EntitasException(string message, string hint) : base(hint != null ? message + "\n" + hint : message) { }
 	}
 
 	public interface IEntity {

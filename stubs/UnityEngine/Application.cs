@@ -11,8 +11,21 @@ namespace UnityEngine
 		LinuxPlayer = 13, LinuxEditor = 16, tvOS = 31
 	}
 
+	public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+
 	public static class Application
 	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		// Every Debug message, as Unity raises it; the host and tests watch it for errors.
+		public static event LogCallback logMessageReceived;
+
+		internal static void Write(string message, LogType type)
+		{
+			Console.WriteLine(message);
+			if (logMessageReceived != null) logMessageReceived(message, "", type);
+		}
+
 		// The host or a test says which device this is; by default the desktop player of this machine.
 		public static RuntimePlatform platform { get; set; } =
 			RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? RuntimePlatform.WindowsPlayer
@@ -45,13 +58,13 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Console.WriteLine(message); }
+		public static void Log(object message) { Application.Write("" + message, LogType.Log); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogWarning(object message) { Application.Write("Warning: " + message, LogType.Warning); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
-		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void LogError(object message) { Application.Write("Error: " + message, LogType.Error); }
 		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+		public static void LogException(Exception exception) { Application.Write("Exception: " + exception, LogType.Exception); }
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
 		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }

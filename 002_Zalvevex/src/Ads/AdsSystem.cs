@@ -14,6 +14,7 @@ namespace Zalvevex.Ads
         {
             Add(new NotifyRewardedAdReadySystem(contexts));
             Add(new ShowStartupInterstitialSystem(contexts));
+            Add(new NotifyRoundFinishedSystem(contexts));
         }
     }
 }

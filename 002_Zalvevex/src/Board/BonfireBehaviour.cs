@@ -3,7 +3,6 @@ using DG.Tweening;
 using Zalvevex.Combat;
 using Zalvevex.Common;
 using Zalvevex.Sound;
-using Zalvevex.Tutorial;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Zalvevex.Common;
-using Zalvevex.Environment.Locations.Plot;
 using Zalvevex.Sound;
 using Zalvevex.UI;
 using TMPro;

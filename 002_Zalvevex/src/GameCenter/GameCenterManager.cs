@@ -87,7 +87,7 @@ namespace Zalvevex.GameCenter
             {
                 // Sends the stored score again for each configured leaderboard.
                 var score = _storage.GetLong(LEADERBOARD_STORE_KEY + leaderboard.id);
-                ReportScore(score, leaderboard.id);
+                ReportScore(score, _leaderboardConfig.GetPlatformDependentId(leaderboard.id));
             }
         }
 

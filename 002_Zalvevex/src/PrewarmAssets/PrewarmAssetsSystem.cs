@@ -1,5 +1,4 @@
 using Zalvevex.Common.PrewarmAssets;
-using Zalvevex.Scripts.Zalvevex.PrewarmAssets;
 
 namespace Zalvevex.PrewarmAssets
 {

@@ -1,5 +1,3 @@
-using Zalvevex.Coins;
-
 namespace Zalvevex.Purchases
 {
 	public class CoinsAdSystem : InjectableFeature

@@ -57,7 +57,8 @@ namespace Zalvevex.Purchases
             // freeDelay seconds from now.
             if (IsFreeAvailable())
             {
-                Receive();
+                // The success callback grants the item (PurchasesService.OnPaymentSucceed).
+                succesCallback?.Invoke();
                 _contexts.meta.ReplaceFreeCoinsAvailableDate(UnbiasedTime.Instance.Now().AddSeconds(freeDelay));
                 // Setting the ad date to now opens the ad option right after a free claim.
                 _contexts.meta.ReplaceCoinsAdAvailableDate(UnbiasedTime.Instance.Now());
@@ -66,6 +67,7 @@ namespace Zalvevex.Purchases
 
             if (!IsAdAvailable())
             {
+                failedCallback?.Invoke();
                 return;
             }
 
@@ -75,7 +77,6 @@ namespace Zalvevex.Purchases
                 // The ad cooldown starts only after a successful payment; e.g. adDelay 300 puts
                 // the next ad five minutes out.
                 _contexts.meta.ReplaceCoinsAdAvailableDate(UnbiasedTime.Instance.Now().AddSeconds(adDelay));
-                Receive();
             }, failedCallback);
         }
     }

@@ -1,7 +1,6 @@
 using TMPro;
 using UnityEngine;
 using Zenject;
-using ClickableComponents;
 using Zalvevex.Common;
 using Zalvevex.Purchases;
 

@@ -21,7 +21,7 @@ namespace Zalvevex.Purchases
 
         protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
         {
-            return context.CreateCollector(MetaMatcher.CurrencyShopItem);
+            return context.CreateCollector(MetaMatcher.PermanentShopItem);
         }
 
         protected override bool Filter(MetaEntity entity)

@@ -13,6 +13,7 @@ namespace Zalvevex.Purchases
         {
             // One shared PurchasesService for the whole container.
             Container.Bind<PurchasesService>().AsSingle();
+            Container.BindInstance(purchasesConfig);
             purchasesConfig.BindConfigs(Container);
             // Currency assets also need injection, and the config does not queue them.
             foreach (var item in purchasesConfig.currencies)

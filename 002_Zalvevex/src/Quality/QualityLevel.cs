@@ -5,6 +5,8 @@ namespace Zalvevex.Quality
 
     public enum QualitySource { SCRIPT, LIVETUNE, DEV_SET, CONTROL_GROUP }
 
+    public enum QualityLevel { FASTEST = 1 }
+
     /// <summary>
     /// Serializable so Unity can edit and store the preset list in the inspector.
     /// </summary>

@@ -196,8 +196,7 @@ namespace Zalvevex.Quests
 		private IGroup<CoreEntity> _threateningTraps;
 		public CleanThreateningShootingTrapsSystem(Contexts contexts) : base(contexts, GameState.Gameplay)
 		{
-			om = contexts;
-			_threateningTraps = om.core.GetGroup(CoreMatcher.ThreateningShooterTrap);
+			_threateningTraps = _contexts.core.GetGroup(CoreMatcher.ThreateningShooterTrap);
 		}
 		protected override void OnExit(GameState current)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's renderers, materials, shaders, cameras, render textures, particles, animators,
-// audio clips and colliders (Unity is not served by a registry here). Nothing is drawn, played or simulated:
+// audio clips and sources, and colliders (Unity is not served by a registry here). Nothing is drawn, played or simulated:
 // they hold what the game sets.
 using System.Collections.Generic;
 
@@ -81,9 +81,19 @@ namespace UnityEngine
 		public static int StringToHash(string name) { return name.GetHashCode(); }
 		public void SetInteger(int id, int value) { _integers[id] = value; }
 		public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
+		public string playingState { get; private set; }
+		public void Play(string stateName) { playingState = stateName; }
 	}
 
 	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public float volume = 1f;
+		public bool mute;
+
+		public void PlayOneShot(AudioClip clip) { }
+	}
 
 	public class Collider : Component { }
 }

@@ -6,10 +6,9 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum ProductType { Consumable, NonConsumable }
+	public enum PurchaseFailureReason { ProductUnavailable, UserCancelled }
+	public enum PurchaseProcessingResult { Complete }
 
 	public interface IPurchasingModule { }
 
@@ -36,7 +35,6 @@ namespace UnityEngine.Purchasing
 	{
 		public ProductDefinition definition { get; private set; }
 		public ProductMetadata metadata { get; private set; }
-		public bool availableToPurchase { get { return true; } }
 		public bool hasReceipt { get { return receipt != null; } }
 		public string receipt { get; internal set; }
 
@@ -47,7 +45,6 @@ namespace UnityEngine.Purchasing
 	{
 		private readonly List<Product> _all;
 		internal ProductCollection(IEnumerable<Product> products) { _all = products.ToList(); }
-		public Product[] all { get { return _all.ToArray(); } }
 		public Product WithID(string id) { return _all.FirstOrDefault(p => p.definition.id == id); }
 	}
 
@@ -73,7 +70,6 @@ namespace UnityEngine.Purchasing
 	public interface IStoreListener
 	{
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
-		void OnInitializeFailed(InitializationFailureReason error);
 		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
 		void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
 	}
@@ -81,7 +77,6 @@ namespace UnityEngine.Purchasing
 	public interface IStoreController
 	{
 		ProductCollection products { get; }
-		void InitiatePurchase(Product product);
 		void InitiatePurchase(string productId);
 	}
 
@@ -116,7 +111,7 @@ namespace UnityEngine.Purchasing
 				InitiatePurchase(products.WithID(productId) ?? new Product(new ProductDefinition(productId, ProductType.Consumable)));
 			}
 
-			public void InitiatePurchase(Product product)
+			private void InitiatePurchase(Product product)
 			{
 				if (products.WithID(product.definition.id) == null)
 					_listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);

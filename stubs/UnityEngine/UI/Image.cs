@@ -4,5 +4,6 @@ namespace UnityEngine.UI
 	public class Image : MaskableGraphic
 	{
 		public Sprite sprite { get; set; }
+		public float fillAmount = 1f;
 	}
 }

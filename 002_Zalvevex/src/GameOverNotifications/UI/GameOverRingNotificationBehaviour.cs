@@ -1,3 +1,4 @@
+using Zalvevex.Common;
 using Zalvevex.Inventory.PermanentItems;
 using UnityEngine;
 using Zenject;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
-using UnityEngine.Assertions;
 using Zenject;
 
 namespace Zalvevex.Inventory.Skins

@@ -14,7 +14,7 @@ namespace Zalvevex.Inventory.Skins
     /// unlocked level reaches it.
     /// </summary>
     [RequireComponent(typeof(Button))]
-    public class EquipSkinLevelButton : SwiperElementSelectedBehaviour<CarouselElement>, ISkinView
+    public class EquipSkinLevelButton : SwiperElementSelectedBehaviour<CarouselElement>, Player.ISkinView
     {
         public int skinLevel;
         public GameObject equippedIndicator;

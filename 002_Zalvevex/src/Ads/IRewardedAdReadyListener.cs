@@ -1,0 +1,4 @@
+public interface IRewardedAdReadyListener
+{
+    void OnRewardedAdReady(bool isReady);
+}

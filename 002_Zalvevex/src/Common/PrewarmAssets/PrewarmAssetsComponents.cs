@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Common.PrewarmAssets
+{
+    [Requests, Unique]
+    public class PrewarmAssetsRequestComponent : IComponent
+    {
+    }
+}

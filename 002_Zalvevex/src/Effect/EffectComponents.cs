@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Effect
+{
+    [Meta]
+    public class HasMagnetComponent : IComponent
+    {
+        public bool value;
+    }
+}

@@ -1,0 +1,14 @@
+public partial interface IActorEntity { }
+public partial interface IChildrenEntity { }
+public partial interface ICyclesTimerEntity { }
+public partial interface IDamageTypeEntity { }
+public partial interface IDestroyEntity { }
+public partial interface IParentEntity { }
+public partial interface IPositionEntity { }
+public partial interface IPrefabEntity { }
+public partial interface IRotationEntity { }
+public partial interface IScaleEntity { }
+public partial interface ITileCoordsEntity { }
+public partial interface ITimerEntity { }
+public partial interface ITrapEntity { }
+public partial interface ITrapIdEntity { }

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.GameCamera
+{
+    [Core]
+    public class CameraTargetComponent : IComponent
+    {
+    }
+}

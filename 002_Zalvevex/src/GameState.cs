@@ -1,0 +1,12 @@
+namespace Zalvevex
+{
+    public enum GameState
+    {
+        MainMenu, Gameplay, GameOver
+    }
+
+    public interface IGameStateListener
+    {
+        void StateChanged(GameState prev, GameState current);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex
+{
+    public interface IActor
+    {
+        GameObject GetGameObject();
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Movement.Destination
+{
+    [Core]
+    public class DestinationTargetEntityComponent : IComponent
+    {
+        public CoreEntity target;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.RateUs
+{
+    [Meta, Unique]
+    public class HasRatedUsComponent : IComponent
+    {
+        public bool value;
+    }
+
+    [Meta, Unique]
+    public class LastRateUsShownDateComponent : IComponent
+    {
+        public DateTime value;
+    }
+}

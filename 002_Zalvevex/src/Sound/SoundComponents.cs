@@ -1,0 +1,14 @@
+using Entitas;
+
+namespace Zalvevex.Sound
+{
+    [Core]
+    public class CharacterSoundsSetComponent : IComponent
+    {
+        public CharacterSoundsSet instance;
+    }
+
+    public class CharacterSoundsSet
+    {
+    }
+}

@@ -1,0 +1,16 @@
+public sealed partial class TilesContext : Entitas.Context<TilesEntity> {
+
+    public TilesContext()
+        : base(
+            TilesComponentsLookup.TotalComponents,
+            0,
+            new Entitas.ContextInfo(
+                "Tiles",
+                TilesComponentsLookup.componentNames,
+                TilesComponentsLookup.componentTypes
+            ),
+            (entity) => new Entitas.SafeAERC(entity),
+            () => new TilesEntity()
+        ) {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.User
+{
+    [Meta]
+    public class UserIdComponent : IComponent
+    {
+        public string value;
+    }
+}
