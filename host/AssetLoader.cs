@@ -13,7 +13,8 @@ namespace Host
 {
 	// Does what Unity's asset database does for the game: one JSON file per ScriptableObject asset,
 	// {"type": "<full class name>", "fields": {...}}; a field that holds an asset names the other asset's file.
-	// Art is a blank placeholder: a Sprite field gets a blank sprite, a GameObject field an empty object.
+	// Art is a blank placeholder: a Sprite field gets a blank sprite, a GameObject or component field an empty
+	// object, any other engine object (material, texture, clip) a blank one.
 	public class AssetLoader
 	{
 		private class FieldsOnly : DefaultContractResolver
@@ -50,8 +51,10 @@ namespace Host
 				if (typeof(ScriptableObject).IsAssignableFrom(type)) return _loader.Get(name);
 				if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
 				if (type == typeof(GameObject)) return _loader.Placeholder(name);
-				var holder = _loader.Placeholder(name);
-				return typeof(Component).IsAssignableFrom(type) ? holder.AddComponent(type) : null;
+				if (typeof(Component).IsAssignableFrom(type)) return _loader.Placeholder(name).AddComponent(type);
+				var blank = (Object)Activator.CreateInstance(type, true);
+				blank.name = name;
+				return blank;
 			}
 		}
 
@@ -82,7 +85,7 @@ namespace Host
 
 			var json = JObject.Parse(File.ReadAllText(Path.Combine(_dir, fileName)));
 			var typeName = (string)json["type"];
-			var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
+			var type = typeof(Zalvevex.BootStrapper).Assembly.GetType(typeName) ?? typeof(Object).Assembly.GetType(typeName);
 			if (type == null) throw new InvalidOperationException(fileName + ": no class " + typeName);
 
 			asset = ScriptableObject.CreateInstance(type);

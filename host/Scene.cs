@@ -3,6 +3,15 @@ using System.Linq;
 using UnityEngine;
 using Zenject;
 using Zalvevex;
+using TMPro;
+using UnityEngine.UI;
+using Zalvevex.Ads;
+using Zalvevex.Common.GUI;
+using Zalvevex.Gacha.Ui;
+using Zalvevex.TopBar;
+using Zalvevex.UI.OverlayMessage;
+using Zalvevex.Player;
+using Zalvevex.Sound;
 
 namespace Host
 {
@@ -24,20 +33,54 @@ namespace Host
 			var contextObject = Child(scene.root, "SceneContext");
 			scene.context = contextObject.AddComponent<SceneContext>();
 			scene.context.ScriptableObjectInstallers.AddRange(assets.LoadAll().OfType<ScriptableObjectInstaller>());
-			scene.context.Installers.Add(contextObject.AddComponent<GameInstaller>());
 
 			scene.bootStrapper = Child(scene.root, "BootStrapper").AddComponent<BootStrapper>();
+			Child(scene.root, "Ads").AddComponent<AppodealProvider>();
+			Child(scene.root, "Player").AddComponent<PlayerSkinView>();
+			Child(scene.root, "Sfx").AddComponent<AudioSource>().gameObject.AddComponent<SfxService>();
+			Child(scene.root, "Music").AddComponent<AudioSource>().gameObject.AddComponent<MusicService>();
+			Child(scene.root, "RenderTextures").AddComponent<ModelRenderTextureMaker>();
+			var gacha = Child(scene.root, "GachaRenderer").AddComponent<UIGachaRenderer>();
+			gacha.chest = Child(gacha.gameObject, "Chest").transform;
+			gacha.skinHolder = Child(gacha.gameObject, "SkinHolder").transform;
+
+			var canvas = Child(scene.root, "Canvas");
+			Child(canvas, "TopBar").AddComponent<RectTransform>().gameObject.AddComponent<TopBarService>();
+			BuildModal(Child(canvas, "Modal"));
+			var overlay = Child(canvas, "Overlay").AddComponent<OverlayMessageManager>();
+			overlay.messageTemplate = Child(overlay.gameObject, "Message").AddComponent<OverlayMessage>();
+			overlay.messageTemplate.gameObject.AddComponent<CanvasGroup>();
+			overlay.messageTemplate.label = Child(overlay.messageTemplate.gameObject, "Label").AddComponent<TextMeshProUGUI>();
 
 			scene.context.Run();
 			scene.root.SetActive(true);
 			return scene;
 		}
 
+		private static void BuildModal(GameObject go)
+		{
+			go.SetActive(false);
+			var modal = go.AddComponent<ModalService>();
+			modal.window = go.AddComponent<Window>();
+			modal.header = Child(go, "Header").AddComponent<TextMeshProUGUI>();
+			modal.content = Child(go, "Content").AddComponent<TextMeshProUGUI>();
+			modal.icon = Child(go, "Icon").AddComponent<Image>();
+			modal.image = Child(go, "Image").AddComponent<Image>();
+			modal.renderTextureImage = Child(go, "RenderTexture").AddComponent<RawImage>();
+			modal.closeButton = Child(go, "Close").AddComponent<Button>();
+			modal.buttonTemplate = Child(go, "Button").AddComponent<ModalButton>();
+			modal.buttonTemplate.button = modal.buttonTemplate.gameObject.AddComponent<Button>();
+			modal.buttonTemplate.label = Child(modal.buttonTemplate.gameObject, "Label").AddComponent<TextMeshProUGUI>();
+			modal.buttonTemplate.icon = Child(modal.buttonTemplate.gameObject, "Icon").AddComponent<Image>();
+		}
+
 		public static string DefaultAssetsDir()
 		{
-			for (var dir = new DirectoryInfo(System.AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
-				var assets = Path.Combine(dir.FullName, "002_Zalvevex", "Assets");
-				if (Directory.Exists(assets)) return assets;
+			foreach (var start in new[] { System.AppContext.BaseDirectory, Directory.GetCurrentDirectory() }) {
+				for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent) {
+					var assets = Path.Combine(dir.FullName, "002_Zalvevex", "Assets");
+					if (Directory.Exists(assets)) return assets;
+				}
 			}
 			return Path.Combine("002_Zalvevex", "Assets");
 		}

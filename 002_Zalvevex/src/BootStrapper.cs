@@ -1,6 +1,19 @@
 using System;
 using UnityEngine;
 using Zenject;
+using Zalvevex.Ads;
+using Zalvevex.Analytics;
+using Zalvevex.Board;
+using Zalvevex.DailyOffer;
+using Zalvevex.Gacha;
+using Zalvevex.GameCenter;
+using Zalvevex.Inventory;
+using Zalvevex.PrewarmAssets;
+using Zalvevex.Purchases;
+using Zalvevex.Quests;
+using Zalvevex.RateUs;
+using Zalvevex.Round;
+using Zalvevex.Session;
 
 namespace Zalvevex
 {
@@ -22,6 +35,30 @@ namespace Zalvevex
 		private void Start()
 		{
 			_systems = new InjectableFeature("Systems");
+			// The game state comes first: the other features read it as they initialize.
+			_systems.Add(new GameStateSystem(_contexts));
+			_systems.Add(new RoundSystem(_contexts));
+			_systems.Add(new QualitySystem(_contexts));
+			_systems.Add(new DeviceDetectionSystem(_contexts));
+			_systems.Add(new SessionSystem(_contexts));
+			_systems.Add(new GameCenterSystem(_contexts));
+			_systems.Add(new ReportPlayerLevelScoreSystem(_contexts));
+			_systems.Add(new InventorySystem(_contexts));
+			_systems.Add(new SkinsSystem(_contexts));
+			_systems.Add(new AnalyticsLogUnlockSkinSystem(_contexts));
+			_systems.Add(new AnalyticsLogChangeSkinSystem(_contexts));
+			_systems.Add(new PurchasesSystem(_contexts));
+			_systems.Add(new DailyOfferSystem(_contexts));
+			_systems.Add(new AdsSystem(_contexts));
+			_systems.Add(new GachaSystem(_contexts));
+			_systems.Add(new QuestSystem(_contexts));
+			_systems.Add(new RateUsSystem(_contexts));
+			_systems.Add(new BiomeSystem(_contexts));
+			_systems.Add(new PrewarmAssetsSystem(_contexts));
+			_systems.Add(new GamepadInputSystem(_contexts));
+			_systems.Add(new NotifyGamepadInputListenersSystem(_contexts));
+			_systems.Add(new NotifyPlayerTileCoordsListenersSystem(_contexts));
+			_systems.Add(new UiEventSystems(_contexts));
 			_systems.IncjectSelfAndChildren(_container);
 			_systems.Initialize();
 

@@ -22,6 +22,15 @@ namespace UnityEngine
 				return fields;
 			}
 
+			// Like Unity, a class without a parameterless constructor is made without running any constructor.
+			protected override JsonObjectContract CreateObjectContract(Type objectType)
+			{
+				var contract = base.CreateObjectContract(objectType);
+				if (!objectType.IsValueType && objectType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+					contract.DefaultCreator = () => System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(objectType);
+				return contract;
+			}
+
 			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
 			{
 				var p = base.CreateProperty(member, memberSerialization);

@@ -40,30 +40,15 @@ namespace Zalvevex.Board
 
         public void Initialize()
         {
-            var savedNames = _storage.HasKey(BiomeSystem.UNLOCKED_BIOMES_KEY)
-                ? _storage.GetString(BiomeSystem.UNLOCKED_BIOMES_KEY).Split(',')
-                : new string[0];
-
-            foreach (var biome in _biomes)
+            var savedNames = _storage.GetString(BiomeSystem.UNLOCKED_BIOMES_KEY).Split(',');
+            var unlocked = _biomes.Where(b => b == _biomes[0] || savedNames.Contains(b.name)).ToList();
+            foreach (var biome in unlocked)
             {
-                if (biome == _biomes[0] || savedNames.Contains(biome.name))
-                {
-                    _contexts.meta.CreateEntity().AddUnlockedBiome(biome);
-                }
+                _contexts.meta.CreateEntity().AddUnlockedBiome(biome);
             }
 
-            var startingBiome = _biomes[0];
-            if (_storage.HasKey(BiomeSystem.STARTING_BIOME_KEY))
-            {
-                var savedName = _storage.GetString(BiomeSystem.STARTING_BIOME_KEY);
-                var saved = _biomes.FirstOrDefault(b => b.name == savedName);
-                if (saved != null && savedNames.Contains(saved.name))
-                {
-                    startingBiome = saved;
-                }
-            }
-
-            _contexts.meta.CreateEntity().AddStartingBiome(startingBiome);
+            var savedName = _storage.GetString(BiomeSystem.STARTING_BIOME_KEY);
+            _contexts.meta.CreateEntity().AddStartingBiome(unlocked.FirstOrDefault(b => b.name == savedName) ?? _biomes[0]);
         }
     }
 
