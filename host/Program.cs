@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 
 namespace Host
 {
@@ -29,6 +31,12 @@ namespace Host
 					case "frames":
 						for (int i = int.Parse(arg); i > 0; i--) PlayerLoop.RunFrame(FrameTime);
 						break;
+					case "click":
+						Click(arg);
+						break;
+					case "key":
+						Input.QueueKeyPress((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+						break;
 					case "quit":
 						UnityEngine.Object.Destroy(scene.root);
 						return 0;
@@ -39,6 +47,32 @@ namespace Host
 			}
 			UnityEngine.Object.Destroy(scene.root);
 			return 0;
+		}
+
+		// Presses and releases the pointer on the object, as a tap on the screen would.
+		public static void Click(string path)
+		{
+			var target = Find(path);
+			if (target == null) {
+				Console.WriteLine("host: no active object " + path);
+				return;
+			}
+			var data = new PointerEventData(EventSystem.current);
+			ExecuteEvents.Execute(target, data, ExecuteEvents.pointerDownHandler);
+			ExecuteEvents.Execute(target, data, ExecuteEvents.pointerUpHandler);
+			ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+		}
+
+		// An object by its path from a root object of the scene, e.g. Scene/Canvas/Modal/Close.
+		public static GameObject Find(string path)
+		{
+			var parts = path.Split(new[] { '/' }, 2);
+			foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) {
+				if (root.name != parts[0]) continue;
+				var found = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
+				if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
+			}
+			return null;
 		}
 	}
 }
