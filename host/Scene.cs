@@ -17,7 +17,7 @@ namespace Host
 {
 	// Builds what Unity would load from the game's scene: the SceneContext with the installers and their
 	// config assets, the BootStrapper object and the screens. Injection runs before the scene is activated.
-	public class Scene
+	public partial class Scene
 	{
 		public GameObject root;
 		public SceneContext context;
@@ -52,6 +52,13 @@ namespace Host
 			overlay.messageTemplate.gameObject.AddComponent<CanvasGroup>();
 			overlay.messageTemplate.label = Child(overlay.messageTemplate.gameObject, "Label").AddComponent<TextMeshProUGUI>();
 
+			// The screens of each part of the game, in host/Screens/.
+			BuildInventoryScreens(scene, canvas, assets);
+			BuildShopScreens(scene, canvas, assets);
+			BuildQuestScreens(scene, canvas, assets);
+			BuildGachaScreens(scene, canvas, assets);
+			BuildPlatformScreens(scene, canvas, assets);
+
 			scene.context.Run();
 			scene.root.SetActive(true);
 			return scene;
@@ -85,11 +92,26 @@ namespace Host
 			return Path.Combine("002_Zalvevex", "Assets");
 		}
 
-		private static GameObject Child(GameObject parent, string name)
+		static partial void BuildInventoryScreens(Scene scene, GameObject canvas, AssetLoader assets);
+		static partial void BuildShopScreens(Scene scene, GameObject canvas, AssetLoader assets);
+		static partial void BuildQuestScreens(Scene scene, GameObject canvas, AssetLoader assets);
+		static partial void BuildGachaScreens(Scene scene, GameObject canvas, AssetLoader assets);
+		static partial void BuildPlatformScreens(Scene scene, GameObject canvas, AssetLoader assets);
+
+		// The child of that name, made if it is not there yet.
+		public static GameObject Child(GameObject parent, string name)
 		{
+			var found = parent.transform.Find(name);
+			if (found != null) return found.gameObject;
 			var go = new GameObject(name);
 			go.transform.SetParent(parent.transform);
 			return go;
+		}
+
+		// A new child object carrying a new T.
+		public static T Add<T>(GameObject parent, string name) where T : Component
+		{
+			return Child(parent, name).AddComponent<T>();
 		}
 	}
 }

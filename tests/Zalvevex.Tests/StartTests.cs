@@ -1,9 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using UnityEngine;
 using Xunit;
-using Zenject;
 
 namespace Zalvevex.Tests
 {
@@ -11,28 +7,11 @@ namespace Zalvevex.Tests
 	[Collection("PlayerLoop")]
 	public class StartTests : IDisposable
 	{
-		private readonly string _data = Path.Combine(Path.GetTempPath(), "zalvevex-start-" + Guid.NewGuid().ToString("N"));
-		private readonly List<string> _errors = new List<string>();
-
-		public StartTests()
-		{
-			PlayerLoop.Reset();
-			Environment.SetEnvironmentVariable("ZALVEVEX_DATA", _data);
-			Contexts.sharedInstance = new Contexts();
-			Application.logMessageReceived += CollectErrors;
-		}
+		private readonly GameSession _game = new GameSession();
 
 		public void Dispose()
 		{
-			Application.logMessageReceived -= CollectErrors;
-			PlayerLoop.Reset();
-			Environment.SetEnvironmentVariable("ZALVEVEX_DATA", null);
-			if (Directory.Exists(_data)) Directory.Delete(_data, true);
-		}
-
-		private void CollectErrors(string message, string stackTrace, LogType type)
-		{
-			if (type == LogType.Error || type == LogType.Exception) _errors.Add(message);
+			_game.Dispose();
 		}
 
 		[Fact]
@@ -42,13 +21,12 @@ namespace Zalvevex.Tests
 			Action onBoot = () => booted = true;
 			BootStrapper.BootDone += onBoot;
 			try {
-				var scene = Host.Scene.Build(Host.Scene.DefaultAssetsDir());
-				Assert.False(booted);
-				for (int i = 0; i < 30; i++) PlayerLoop.RunFrame(1f / 30f);
+				_game.Start();
+				_game.Frames(30);
 
 				Assert.True(booted);
-				Assert.Same(Contexts.sharedInstance, scene.context.Container.Resolve<Contexts>());
-				Assert.Empty(_errors);
+				Assert.Same(Contexts.sharedInstance, _game.container.Resolve<Contexts>());
+				Assert.Empty(_game.errors);
 			} finally {
 				BootStrapper.BootDone -= onBoot;
 			}
