@@ -38,15 +38,21 @@ namespace Host
 						Input.QueueKeyPress((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 						break;
 					case "quit":
-						UnityEngine.Object.Destroy(scene.root);
+						Quit(scene);
 						return 0;
 					default:
 						Console.WriteLine("host: unknown command " + parts[0]);
 						break;
 				}
 			}
-			UnityEngine.Object.Destroy(scene.root);
+			Quit(scene);
 			return 0;
+		}
+
+		private static void Quit(Scene scene)
+		{
+			PlayerLoop.Quit();
+			UnityEngine.Object.Destroy(scene.root);
 		}
 
 		// Presses and releases the pointer on the object, as a tap on the screen would.

@@ -48,7 +48,7 @@ namespace Host
 			Child(canvas, "TopBar").AddComponent<RectTransform>().gameObject.AddComponent<TopBarService>();
 			BuildModal(Child(canvas, "Modal"));
 			var overlay = Child(canvas, "Overlay").AddComponent<OverlayMessageManager>();
-			overlay.messageTemplate = Child(overlay.gameObject, "Message").AddComponent<OverlayMessage>();
+			overlay.messageTemplate = Add<RectTransform>(overlay.gameObject, "Message").gameObject.AddComponent<OverlayMessage>();
 			overlay.messageTemplate.gameObject.AddComponent<CanvasGroup>();
 			overlay.messageTemplate.label = Child(overlay.messageTemplate.gameObject, "Label").AddComponent<TextMeshProUGUI>();
 
@@ -59,7 +59,7 @@ namespace Host
 			BuildGachaScreens(scene, canvas, assets);
 			BuildPlatformScreens(scene, canvas, assets);
 
-			scene.context.Run();
+			// The SceneContext wakes first and injects the scene before the other objects wake.
 			scene.root.SetActive(true);
 			return scene;
 		}
@@ -75,7 +75,7 @@ namespace Host
 			modal.image = Child(go, "Image").AddComponent<Image>();
 			modal.renderTextureImage = Child(go, "RenderTexture").AddComponent<RawImage>();
 			modal.closeButton = Child(go, "Close").AddComponent<Button>();
-			modal.buttonTemplate = Child(go, "Button").AddComponent<ModalButton>();
+			modal.buttonTemplate = Add<RectTransform>(go, "Button").gameObject.AddComponent<ModalButton>();
 			modal.buttonTemplate.button = modal.buttonTemplate.gameObject.AddComponent<Button>();
 			modal.buttonTemplate.label = Child(modal.buttonTemplate.gameObject, "Label").AddComponent<TextMeshProUGUI>();
 			modal.buttonTemplate.icon = Child(modal.buttonTemplate.gameObject, "Icon").AddComponent<Image>();

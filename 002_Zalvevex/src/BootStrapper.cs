@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Zenject;
 using Zalvevex.Ads;
-using Zalvevex.Analytics;
 using Zalvevex.Board;
 using Zalvevex.DailyOffer;
 using Zalvevex.Gacha;
@@ -32,6 +31,14 @@ namespace Zalvevex
 
 		private InjectableFeature _systems;
 
+		// The screens read the TV flags in their Awake (DisableOnTv, UpdateAnchorsOnTv), so the device is known first.
+		private void Awake()
+		{
+			var detection = new DeviceDetectionSystem(_contexts);
+			detection.IncjectSelfAndChildren(_container);
+			detection.Initialize();
+		}
+
 		private void Start()
 		{
 			_systems = new InjectableFeature("Systems");
@@ -39,14 +46,11 @@ namespace Zalvevex
 			_systems.Add(new GameStateSystem(_contexts));
 			_systems.Add(new RoundSystem(_contexts));
 			_systems.Add(new QualitySystem(_contexts));
-			_systems.Add(new DeviceDetectionSystem(_contexts));
 			_systems.Add(new SessionSystem(_contexts));
 			_systems.Add(new GameCenterSystem(_contexts));
 			_systems.Add(new ReportPlayerLevelScoreSystem(_contexts));
 			_systems.Add(new InventorySystem(_contexts));
 			_systems.Add(new SkinsSystem(_contexts));
-			_systems.Add(new AnalyticsLogUnlockSkinSystem(_contexts));
-			_systems.Add(new AnalyticsLogChangeSkinSystem(_contexts));
 			_systems.Add(new PurchasesSystem(_contexts));
 			_systems.Add(new DailyOfferSystem(_contexts));
 			_systems.Add(new AdsSystem(_contexts));
@@ -78,6 +82,8 @@ namespace Zalvevex
 			if (_systems != null) {
 				_systems.TearDown();
 			}
+			// The handlers belong to this boot's systems.
+			BootDone = null;
 		}
 	}
 }

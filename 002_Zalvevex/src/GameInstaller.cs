@@ -75,6 +75,7 @@ namespace Zalvevex
 			Container.Bind<ModelRenderTextureMaker>().FromComponentInHierarchy().AsSingle();
 			Container.Bind<SfxService>().FromComponentInHierarchy().AsSingle();
 			Container.Bind<MusicService>().FromComponentInHierarchy().AsSingle();
+			Container.Bind<GameOverWindow.GameOverWindowBehaviour>().FromComponentInHierarchy().AsSingle();
 		}
 	}
 }

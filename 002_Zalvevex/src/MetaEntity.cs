@@ -100,6 +100,8 @@ public sealed class MetaEntity : Entitas.Entity, IDestroyEntity {
         RemoveComponent(4);
     }
 
+    public Zalvevex.ApplicationClosedListenerComponent applicationClosedListener { get { return (Zalvevex.ApplicationClosedListenerComponent)GetComponent(128); } }
+
     public void AddApplicationClosedListener(Zalvevex.IApplicationClosedListener newInstance) {
         var index = 128;
         var component = CreateComponent<Zalvevex.ApplicationClosedListenerComponent>(index);

@@ -42,6 +42,20 @@ public sealed class MetaMatcher {
         }
     }
 
+    static Entitas.IMatcher<MetaEntity> _matcherApplicationClosedListener;
+
+    public static Entitas.IMatcher<MetaEntity> ApplicationClosedListener {
+        get {
+            if (_matcherApplicationClosedListener == null) {
+                var matcher = (Entitas.Matcher<MetaEntity>)Entitas.Matcher<MetaEntity>.AllOf(MetaComponentsLookup.ApplicationClosedListener);
+                matcher.componentNames = MetaComponentsLookup.componentNames;
+                _matcherApplicationClosedListener = matcher;
+            }
+
+            return _matcherApplicationClosedListener;
+        }
+    }
+
     static Entitas.IMatcher<MetaEntity> _matcherBiomeChangedListener;
 
     public static Entitas.IMatcher<MetaEntity> BiomeChangedListener {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player loop and Time (Unity is not served by a registry here). PlayerLoop is not Unity
-// API: the host and the tests call RunFrame to play one frame and Reset to start over.
+// API: the host and the tests call RunFrame to play one frame, Quit when the app closes, and Reset to start over.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,6 +50,12 @@ namespace UnityEngine
 			foreach (var mb in Running()) if (mb.started && mb.isActiveAndEnabled) MonoBehaviour.SendMessageTo(mb, "LateUpdate");
 			foreach (var d in s_doomed.ToList())
 				if (Time.time >= d.Value) { s_doomed.Remove(d); Object.Destroy(d.Key); }
+		}
+
+		// The application is closing: OnApplicationQuit goes to every behaviour of an active object, as Unity sends it.
+		public static void Quit()
+		{
+			foreach (var mb in Running()) if (mb.isActiveAndEnabled) MonoBehaviour.SendMessageTo(mb, "OnApplicationQuit");
 		}
 
 		// Destroys every object and clears time, coroutines and timers.

@@ -5,10 +5,16 @@ using UnityEngine.SceneManagement;
 
 namespace Zenject
 {
-	// The host fills the installer lists as Unity would from the scene, then calls Run() once, before the
-	// scene's objects are activated (so injection comes before Awake, as in Zenject).
+	// The host fills the installer lists as Unity would from the scene, with the scene inactive. Activating the
+	// scene wakes this first (it is the first object): it installs and injects the scene in its Awake, so injection
+	// comes before the other objects' Awake, as in Zenject.
 	public class SceneContext : MonoBehaviour
 	{
+		private void Awake()
+		{
+			Run();
+		}
+
 		public List<MonoInstaller> Installers = new List<MonoInstaller>();
 		public List<ScriptableObjectInstaller> ScriptableObjectInstallers = new List<ScriptableObjectInstaller>();
 

@@ -20,6 +20,7 @@ namespace Zalvevex.Board
             Add(new InitBiomesSystem(contexts));
             Add(new ChangeStartingBiomeSystem(contexts));
             Add(new BonfireVisitedSystem(contexts));
+            Add(new NotifyBiomeVisitedViewsSystem(contexts));
         }
     }
 
@@ -191,6 +192,37 @@ namespace Zalvevex.Board
             foreach (var view in _bonfireViews.GetEntities())
             {
                 view.bonfireView.instance.BonfireUnlocked(biome);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Tells the new-location views of each biome the run enters.
+    /// </summary>
+    public class NotifyBiomeVisitedViewsSystem : ReactiveSystem<MetaEntity>
+    {
+        private readonly IGroup<UiEntity> _views;
+
+        public NotifyBiomeVisitedViewsSystem(Contexts contexts) : base(contexts.meta)
+        {
+            _views = contexts.ui.GetGroup(UiMatcher.BiomeVisitedView);
+        }
+
+        protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
+        {
+            return context.CreateCollector(MetaMatcher.CurrentBiome);
+        }
+
+        protected override bool Filter(MetaEntity entity)
+        {
+            return entity.hasCurrentBiome;
+        }
+
+        protected override void Execute(List<MetaEntity> entities)
+        {
+            foreach (var view in _views.GetEntities())
+            {
+                view.biomeVisitedView.instance.BiomeVisited(entities[0].currentBiome.value);
             }
         }
     }

@@ -88,31 +88,30 @@ namespace Zalvevex.Gacha
     }
 
     /// <summary>
-    /// Hands each reward to every gacha reward view, then destroys the reward entity.
+    /// Hands each reward to every gacha reward view once its skin is unlocked (the unlock request is
+    /// served a frame after the draw), then destroys the reward entity.
     /// </summary>
-    public class ShowGachaRewardSystem : ReactiveSystem<MetaEntity>
+    public class ShowGachaRewardSystem : IExecuteSystem
     {
+        private readonly IGroup<MetaEntity> _rewards;
         private readonly IGroup<UiEntity> _views;
+        [Inject] private readonly SkinsService _skinsService;
 
-        public ShowGachaRewardSystem(Contexts contexts) : base(contexts.meta)
+        public ShowGachaRewardSystem(Contexts contexts)
         {
+            _rewards = contexts.meta.GetGroup(MetaMatcher.GachaReward);
             _views = contexts.ui.GetGroup(UiMatcher.GachaRewardView);
         }
 
-        protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
+        public void Execute()
         {
-            return context.CreateCollector(MetaMatcher.GachaReward);
-        }
-
-        protected override bool Filter(MetaEntity entity)
-        {
-            return entity.hasGachaReward;
-        }
-
-        protected override void Execute(List<MetaEntity> entities)
-        {
-            foreach (var entity in entities)
+            foreach (var entity in _rewards.GetEntities())
             {
+                if (!_skinsService.IsUnlocked(entity.gachaReward.skin))
+                {
+                    continue;
+                }
+
                 foreach (var view in _views.GetEntities())
                 {
                     view.gachaRewardView.instance.ShowSkinReward(entity.gachaReward.skin, entity.gachaReward.isNew);

@@ -16,7 +16,7 @@ namespace Zalvevex.Purchases
         [Inject] private readonly Contexts _contexts;
         [Inject] private readonly CurrencyService _currencyService;
         [Inject] private readonly Common.GUI.ModalService _modalService;
-        [Inject] private readonly LocalizationService _localizationService;
+        [Inject] private readonly InAppPopupService _inAppPopupService;
 
         public override bool ValidateOwnedCurrencyAmount(int neededValue)
         {
@@ -28,20 +28,12 @@ namespace Zalvevex.Purchases
         {
             if (!ValidateOwnedCurrencyAmount(value))
             {
-                _modalService.ShowModal(new Common.GUI.ModalWindowParams()
-                    .SetHeader(_localizationService.GetLocalizedText("NO_CURRENCY"))
-                    .SetContent(_localizationService.GetLocalizedText("NOT_ENOUGH_CURRENCY"))
-                    .SetButtons(new[]
-                    {
-                        new Common.GUI.ButtonSetUp(_localizationService.GetLocalizedText("Ok"))
-                    }));
-
-                // On a shortage the modal is shown and failure is reported, and nothing is
-                // deducted.
-                if (failedCallback != null)
-                {
-                    failedCallback();
-                }
+                // On a shortage nothing is deducted: the coin pack that covers it is offered. Once
+                // it is bought the payment is tried again; a refusal or a failed purchase reports
+                // failure.
+                var missing = value - (int) _contexts.meta.currencyEntity.currency.value;
+                _inAppPopupService.DisplayHC(missing, () => TryToPay(value, successCallback, failedCallback),
+                    failedCallback, failedCallback);
             }
             else
             {

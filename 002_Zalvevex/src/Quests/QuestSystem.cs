@@ -1,16 +1,23 @@
+using Zalvevex.GameOverWindow;
 using Zalvevex.Quests.Generation;
 
 namespace Zalvevex.Quests
 {
     /// <summary>
     /// Root quest feature: load, progress from the game's events, completion, hand-out on a timer,
-    /// reward claim, listeners, saving, and the end-of-frame destruction of finished quests.
+    /// reward claim, listeners, saving, and the end-of-frame destruction of finished quests, with the
+    /// game-over window that shows them.
     /// </summary>
     public class QuestSystem : InjectableFeature
     {
         public QuestSystem(Contexts contexts)
         {
             Add(new LoadQuestsOnStartSystem(contexts));
+
+            // the game-over window, hidden before any quest is handed out; the best scores are saved
+            // before it opens and reads them
+            Add(new SaveTopScoresSystem(contexts));
+            Add(new GameOverWindowSystem(contexts));
 
             // progress
             Add(new CatchPickupDroppingNPCQuestSystem(contexts));

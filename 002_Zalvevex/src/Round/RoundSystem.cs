@@ -51,6 +51,7 @@ namespace Zalvevex.Round
 			round.ReplaceTime(0f);
 			round.ReplaceCurrencyCollected(0);
 			round.ReplaceExpGained(0, 0);
+			_contexts.core.playerEntity.ReplaceLevel(new SecureInt(0));
 		}
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's AndroidJavaClass and AndroidJavaObject (no Java VM here): they answer as the device
-// would, and the device is a phone in the normal UI mode, with a touchscreen and no TV or PC feature.
+// would, and the device is a phone in the normal UI mode, with a touchscreen and no TV or PC feature. AnswerTv and
+// AnswerPc are not Unity API: a test may set them to make the device a TV (television UI mode) or a PC (Chromebook).
 using System;
 using System.Linq;
 
@@ -8,6 +9,7 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		private static readonly string[] s_features = { "android.hardware.touchscreen", "android.hardware.telephony" };
+		public static bool AnswerTv, AnswerPc;
 		private readonly string _class;
 		private readonly object _value;
 
@@ -36,8 +38,8 @@ namespace UnityEngine
 				case "android.app.Activity.getSystemService":
 					return As<T>((string)arg == "uimode" ? new AndroidJavaObject("android.app.UiModeManager") : null);
 				case "android.app.Activity.getPackageManager": return As<T>(new AndroidJavaObject("android.content.pm.PackageManager"));
-				case "android.app.UiModeManager.getCurrentModeType": return As<T>(1);
-				case "android.content.pm.PackageManager.hasSystemFeature": return As<T>(s_features.Contains((string)arg));
+				case "android.app.UiModeManager.getCurrentModeType": return As<T>(AnswerTv ? 4 : 1);
+				case "android.content.pm.PackageManager.hasSystemFeature": return As<T>(s_features.Contains((string)arg) || AnswerPc && (string)arg == "android.hardware.type.pc");
 			}
 			throw new InvalidOperationException("java.lang.NoSuchMethodError: " + _class + "." + methodName);
 		}

@@ -7,7 +7,8 @@ namespace Zalvevex.UI.Carousel
 {
     /// <summary>
     /// Fills the skins window's swiper with every skin in SkinConfig order, and centres it on the
-    /// equipped skin each time the window opens.
+    /// equipped skin each time the window opens. It fills it on the first activation, so the
+    /// first opening already finds the elements.
     /// </summary>
     [RequireComponent(typeof(Window))]
     public class SkinsCarouselBehaviour : MonoBehaviour
@@ -17,7 +18,7 @@ namespace Zalvevex.UI.Carousel
         [Inject] private readonly SkinConfig _skinConfig;
         [Inject] private readonly Contexts _contexts;
 
-        private void Start()
+        private void Awake()
         {
             swiper.PopulateContainer(_skinConfig.skins.Cast<ScriptableObject>().ToList());
             GetComponent<Window>().Opened.Add(Opened);

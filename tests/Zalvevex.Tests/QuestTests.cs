@@ -1,0 +1,380 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using Xunit;
+using Zalvevex.Board;
+using Zalvevex.Common;
+using Zalvevex.Quests;
+
+namespace Zalvevex.Tests
+{
+	// Quests handed out, progressed, completed and claimed, and the game-over panels, through the host's scene.
+	// The run itself stays out of the build: a test plays it as the gameplay would, through the game-state
+	// service, the round's stats, the player's level and the events the quest systems listen to.
+	[Collection("PlayerLoop")]
+	public class QuestTests : IDisposable
+	{
+		private readonly GameSession _game = new GameSession();
+
+		public void Dispose()
+		{
+			_game.Dispose();
+		}
+
+		private MetaEntity[] Quests()
+		{
+			return _game.contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestAsset)).GetEntities();
+		}
+
+		// What the run does for the quest: picks coins or walks tiles, one event a frame.
+		private void Progress(MetaEntity quest, int steps)
+		{
+			var player = _game.contexts.core.playerEntity;
+			for (int i = 0; i < steps; i++) {
+				if (quest.questAsset.asset is CollectCoinsQuest) {
+					_game.contexts.core.CreateEntity().isLootCoinDropped = true;
+				} else {
+					player.ReplaceTileCoords(player.hasTileCoords ? player.tileCoords.x + 1 : 1, 0);
+				}
+				_game.Frames(1);
+			}
+		}
+
+		private void PlayRun(float distance, int coins, int level)
+		{
+			var states = _game.container.Resolve<GameStateService>();
+			states.SetState(GameState.Gameplay);
+			_game.Frames(1);
+			_game.contexts.meta.roundEntity.ReplaceDistance(distance);
+			_game.contexts.meta.roundEntity.ReplaceCurrencyCollected(coins);
+			_game.contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
+			states.SetState(GameState.GameOver);
+			_game.Frames(1);
+		}
+
+		private bool Shown(string path)
+		{
+			return Host.Program.Find("Scene/Canvas/" + path) != null;
+		}
+
+		private void ClickModalButton()
+		{
+			var button = Host.Program.Find("Scene/Canvas/Modal").GetComponentsInChildren<Common.GUI.ModalButton>().Last();
+			Host.Program.Click("Scene/Canvas/Modal/" + button.name);
+			_game.Frames(1);
+		}
+
+		[Fact]
+		public void QuestsAreHandedOutOnATimerAndLoadedOnTheNextStart()
+		{
+			_game.Start();
+			_game.Frames(2);
+			var first = Assert.Single(Quests());
+			var settings = first.questAsset.asset.GetSettingsWithId(first.questTier.value);
+			Assert.InRange(first.questGoal.value, settings.minGoal, settings.maxGoal);
+			Assert.Equal(0, first.progress.value);
+			Assert.True(_game.contexts.meta.nextQuestAvailableDate.value > DateTime.Now.AddSeconds(1700));
+
+			// The wait has passed: the next quest is another one, and the wait starts again.
+			_game.contexts.meta.ReplaceNextQuestAvailableDate(DateTime.Now.AddSeconds(-1));
+			_game.Frames(2);
+			Assert.Equal(2, Quests().Length);
+			Assert.Equal(2, Quests().Select(q => q.questAsset.asset).Distinct().Count());
+			Assert.True(_game.contexts.meta.nextQuestAvailableDate.value > DateTime.Now);
+			var saved = Quests().Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToList();
+
+			_game.Start();
+			_game.Frames(2);
+			Assert.Equal(saved, Quests().Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToList());
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void TheUnlimitedQuestsItemHandsOutEveryAvailableQuestAtOnce()
+		{
+			_game.Start();
+			_game.container.Resolve<QuestsConfig>().unlimitedQuestsItem.Receive();
+			_game.Frames(3);
+
+			// At level 1 two of the three quests are available; the third needs level 3.
+			Assert.Equal(2, Quests().Length);
+			Assert.DoesNotContain(Quests(), q => q.questAsset.asset is UnlockBiomeQuest);
+			Assert.Equal(DateTime.MinValue, _game.contexts.meta.nextQuestAvailableDate.value);
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void GameEventsCompleteAQuestAndProgressStopsThere()
+		{
+			_game.Start();
+			_game.Frames(1);
+			var quest = Quests()[0];
+			Progress(quest, quest.questGoal.value - 1);
+			Assert.False(quest.flagCompleteQuest);
+			Assert.Equal(quest.questGoal.value - 1, quest.progress.value);
+
+			Progress(quest, 2);
+			Assert.True(quest.flagCompleteQuest);
+			Assert.Equal(quest.questGoal.value, quest.progress.value);
+			Assert.Contains("\"progress\":" + quest.questGoal.value, PlayerPrefs.GetString("tbs.meta.activeQuests"));
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void EachQuestCountsItsOwnEventsAndOneRunQuestsStartOverInTheMenu()
+		{
+			PlayerPrefs.SetInt("tbs.meta.metaLevel", 5);
+			PlayerPrefs.SetString("tbs.meta.playerQuestsTiers", "{\"tiers\":[{\"quest\":\"Quest_PassDistance\",\"tier\":2}]}");
+			_game.Start();
+			_game.container.Resolve<QuestsConfig>().unlimitedQuestsItem.Receive();
+			_game.Frames(3);
+			var distance = Quests().Single(q => q.questAsset.asset is PassDistanceQuest);
+			var coins = Quests().Single(q => q.questAsset.asset is CollectCoinsQuest);
+			Assert.Equal(2, distance.questTier.value);
+
+			Progress(distance, 3);
+			Progress(coins, 4);
+			Assert.Equal(3, distance.progress.value);
+			Assert.Equal(4, coins.progress.value);
+
+			PlayRun(10, 0, 1);
+			_game.container.Resolve<GameStateService>().SetState(GameState.MainMenu);
+			_game.Frames(1);
+			Assert.Equal(0, distance.progress.value);
+			Assert.Equal(4, coins.progress.value);
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void GameOverClaimsCompletedQuestsThenSummarisesTheRunWithOneNotice()
+		{
+			_game.Start();
+			_game.Frames(1);
+			var quest = Quests()[0];
+			var asset = quest.questAsset.asset;
+			var reward = asset.GetReward(quest.questTier.value);
+			Progress(quest, quest.questGoal.value);
+			var coins = (int)_game.contexts.meta.currency.value;
+
+			PlayRun(120, 0, 7);
+			Assert.True(Shown("GameOver/CompletedQuests/Panels/Quest1"));
+			Assert.False(Shown("GameOver/CompletedQuests/Panels/Quest2"));
+			Assert.False(Shown("GameOver/Summary"));
+
+			// The reward is claimed when the notice has slid in.
+			_game.Frames(30);
+			Assert.Equal(coins + reward.gold, (int)_game.contexts.meta.currency.value);
+			Assert.Equal(reward.experience, (int)_game.contexts.meta.experience.value);
+			Assert.DoesNotContain(Quests(), q => q.questAsset.asset == asset);
+			Assert.Contains("\"quest\":\"" + asset.name + "\",\"tier\":1", PlayerPrefs.GetString("tbs.meta.playerQuestsTiers"));
+
+			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
+			Assert.True(Shown("GameOver/Summary"));
+			Assert.Equal("120 m", Text("GameOver/Summary/Distance"));
+			var notices = new[] { "Gacha", "FreeCoins", "CoinsRing", "QuestsRing", "NextQuest", "RateUs" };
+			Assert.Single(notices, n => Shown("GameOver/Summary/Panels/" + n));
+
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
+			_game.Frames(1);
+			Assert.Equal(GameState.MainMenu, _game.contexts.meta.gameState.current);
+			Assert.False(Shown("GameOver"));
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void DoubleQuestGoldByRewardedAd()
+		{
+			_game.Start();
+			_game.Frames(1);
+			var quest = Quests()[0];
+			var gold = quest.questAsset.asset.GetReward(quest.questTier.value).gold;
+			Progress(quest, quest.questGoal.value);
+			PlayRun(50, 30, 3);
+			_game.Frames(30);
+			var coins = (int)_game.contexts.meta.currency.value;
+
+			// The ad plays a second.
+			_game.Click("Scene/Canvas/GameOver/CompletedQuests/DoubleRewards/Button");
+			_game.Frames(40);
+			Assert.Equal(coins + gold + 30, (int)_game.contexts.meta.currency.value);
+			Assert.False(Shown("GameOver/CompletedQuests/DoubleRewards"));
+			Assert.True(_game.container.Resolve<Inventory.Currency.MonetizationService>().AdWatched);
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void ReplaceAnUnfinishedQuestByRewardedAd()
+		{
+			_game.Start();
+			_game.Frames(1);
+			var old = Quests()[0].questAsset.asset;
+			PlayRun(50, 0, 3);
+			Assert.True(Shown("GameOver/Summary/Panels/Quest1/Content/Replace"));
+
+			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Quest1/Content/Replace");
+			Assert.True(Shown("Modal"));
+			ClickModalButton();
+			_game.Frames(40);
+
+			// The new quest is forced and never the one replaced; the schedule does not move.
+			var quest = Assert.Single(Quests());
+			Assert.NotSame(old, quest.questAsset.asset);
+			Assert.True(quest.quest.forced);
+			Assert.Equal(0, quest.progress.value);
+			Assert.True(_game.contexts.meta.nextQuestAvailableDate.value > DateTime.Now);
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void LevelUpThenRateUsFollowAGoodRun()
+		{
+			_game.Start();
+			_game.Frames(1);
+			_game.contexts.meta.experienceEntity.ReplaceExperience(new SecureInt(60));
+			var quest = Quests()[0];
+			Progress(quest, quest.questGoal.value);
+			PlayRun(150, 10, 4);
+			_game.Frames(30);
+
+			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
+			Assert.True(Shown("GameOver/LevelUp"));
+			_game.Frames(90);
+			Assert.Equal(2, (int)_game.contexts.meta.metaLevel.value);
+
+			_game.Click("Scene/Canvas/GameOver/LevelUp/Continue");
+			Assert.True(Shown("GameOver/RateUs"));
+			Assert.True(Shown("Modal"));
+			ClickModalButton();
+			Assert.False(Shown("GameOver/RateUs"));
+			Assert.True(Shown("GameOver/Summary"));
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void WithoutCompletedQuestsOrAGoodRunOnlyTheSummaryShows()
+		{
+			_game.Start();
+			_game.Frames(1);
+			PlayRun(10, 0, 1);
+			Assert.False(Shown("GameOver/CompletedQuests"));
+			Assert.False(Shown("GameOver/LevelUp"));
+			Assert.False(Shown("GameOver/RateUs"));
+			Assert.True(Shown("GameOver/Summary"));
+			Assert.True(Shown("GameOver/Summary/Panels/Quest1"));
+			Assert.False(Shown("GameOver/Summary/Panels/Quest2"));
+			Assert.Empty(_game.errors);
+		}
+
+		private string Text(string path)
+		{
+			return Host.Program.Find("Scene/Canvas/" + path).GetComponent<TextMeshProUGUI>().text;
+		}
+
+		[Fact]
+		public void TheRunSummaryKeepsTheBestDistanceAndLevelOfAllRuns()
+		{
+			_game.Start();
+			_game.Frames(1);
+			PlayRun(120, 0, 7);
+			Assert.Equal("Best: 120 m", Text("GameOver/Summary/BestDistance"));
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
+
+			_game.Start();
+			_game.Frames(1);
+			PlayRun(50.9f, 0, 3);
+			// A returning player's first game over of the session begins with an interstitial ad.
+			Assert.False(Shown("GameOver/Summary"));
+			_game.Frames(70);
+			Assert.Equal("50 m", Text("GameOver/Summary/Distance"));
+			Assert.Equal("Best: 120 m", Text("GameOver/Summary/BestDistance"));
+			Assert.Equal("Score: 3", Text("GameOver/Summary/Score/Score"));
+			Assert.Equal("Best: 7", Text("GameOver/Summary/Score/HighScore"));
+			Assert.Empty(_game.errors);
+		}
+
+		// A bonfire of the board's tiles, spawned as the board would spawn its tileset.
+		private BonfireBehaviour SpawnBonfire(Biome biome)
+		{
+			var prefab = new GameObject("BonfirePrefab");
+			prefab.SetActive(false);
+			var bonfire = prefab.AddComponent<BonfireBehaviour>();
+			bonfire.targetBiome = biome;
+			bonfire.particle = new GameObject("Particle").AddComponent<ParticleSystem>();
+			bonfire.particle.transform.SetParent(prefab.transform);
+			bonfire.canvasGroup = new GameObject("Canvas").AddComponent<CanvasGroup>();
+			bonfire.canvasGroup.transform.SetParent(prefab.transform);
+			bonfire.canvasGroup.gameObject.AddComponent<RectTransform>();
+			bonfire.levelRequiredGameObject = new GameObject("LevelRequired");
+			bonfire.levelRequiredGameObject.AddComponent<CanvasGroup>();
+			bonfire.levelRequiredValue = bonfire.levelRequiredGameObject.AddComponent<TextMeshProUGUI>();
+			bonfire.bonfireLitGameObject = new GameObject("Lit");
+			bonfire.bonfireLitGameObject.AddComponent<TextMeshProUGUI>();
+			var spawned = _game.container.InstantiatePrefab(prefab).GetComponent<BonfireBehaviour>();
+			spawned.gameObject.SetActive(true);
+			return spawned;
+		}
+
+		[Fact]
+		public void BonfiresUnlockTheNextBiomeWhichCanThenBeChosenToStartIn()
+		{
+			_game.Start();
+			var caves = _game.container.Resolve<List<Biome>>()[1];
+			var bonfire = SpawnBonfire(caves);
+			_game.Frames(1);
+			Assert.Equal("3", bonfire.levelRequiredValue.text);
+			Assert.Equal(Color.red, bonfire.levelRequiredValue.color);
+
+			// Too low a level: the bonfire stays out and the biome locked.
+			_game.contexts.meta.CreateEntity().isBonfireVisited = true;
+			_game.Frames(5);
+			Assert.False(bonfire.particle.isPlaying);
+			Assert.False(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
+
+			_game.contexts.meta.metaLevelEntity.ReplaceMetaLevel(new SecureInt(3));
+			_game.contexts.meta.CreateEntity().isBonfireVisited = true;
+			_game.Frames(5);
+			Assert.True(bonfire.particle.isPlaying);
+			Assert.True(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
+
+			_game.Click("Scene/Canvas/MainMenu/SelectBiome");
+			_game.Frames(30);
+			_game.Click("Scene/Canvas/SelectBiome/Next");
+			_game.Frames(40);
+			Assert.Equal("Caves", Text("SelectBiome/Name"));
+			Assert.True(Shown("SelectBiome/NewUnlocked"));
+			_game.Click("Scene/Canvas/SelectBiome/Confirm");
+			Assert.Same(caves, _game.contexts.meta.startingBiome.value);
+
+			// A locked biome tells what it needs and cannot be chosen.
+			_game.Click("Scene/Canvas/SelectBiome/Next");
+			_game.Frames(40);
+			Assert.Equal("Volcano", Text("SelectBiome/Name"));
+			Assert.Contains("5", Text("SelectBiome/Requirement"));
+			_game.Click("Scene/Canvas/SelectBiome/Confirm");
+			_game.Click("Scene/Canvas/SelectBiome/Back");
+			Assert.Same(caves, _game.contexts.meta.startingBiome.value);
+
+			_game.Start();
+			Assert.Equal(caves.name, _game.contexts.meta.startingBiome.value.name);
+			Assert.Empty(_game.errors);
+		}
+
+		[Fact]
+		public void EnteringABiomeShowsItsNameForAWhile()
+		{
+			_game.Start();
+			var biomes = _game.container.Resolve<List<Biome>>();
+			_game.contexts.meta.CreateEntity().AddCurrentBiome(biomes[0], 0f);
+			_game.Frames(1);
+			var banner = Host.Program.Find("Scene/Canvas/NewLocation");
+			Assert.Equal("Meadow", banner.GetComponentInChildren<TextMeshProUGUI>().text);
+			_game.Frames(20);
+			Assert.True(banner.GetComponent<CanvasGroup>().alpha > 0.5f);
+			_game.Frames(80);
+			Assert.Equal(0f, banner.GetComponent<CanvasGroup>().alpha);
+			Assert.Empty(_game.errors);
+		}
+	}
+}
