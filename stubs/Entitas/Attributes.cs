@@ -31,10 +31,6 @@ namespace Entitas.CodeGeneration.Attributes {
 			this.bindToEntity = bindToEntity;
 		}
 	}
-
-	// Marks a method of the generated Contexts that its constructor runs (entity indices).
-	[AttributeUsage(AttributeTargets.Method)]
-	public sealed class PostConstructorAttribute : Attribute { }
 }
 
 // Entitas' Unity integration: the game only names the namespace in usings.

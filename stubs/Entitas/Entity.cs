@@ -63,14 +63,6 @@ namespace Entitas {
 		}
 	}
 
-	public sealed class UnsafeAERC : IAERC {
-		int _retainCount;
-
-		public int retainCount { get { return _retainCount; } }
-		public void Retain(object owner) { _retainCount++; }
-		public void Release(object owner) { _retainCount--; }
-	}
-
 	public class Entity : IEntity {
 		public event EntityComponentChanged OnComponentAdded;
 		public event EntityComponentChanged OnComponentRemoved;
