@@ -136,13 +136,6 @@ namespace Zenject
 			return (T) value;
 		}
 
-		public T Instantiate<T>()
-		{
-			var instance = Construct(typeof(T));
-			Inject(instance);
-			return (T) instance;
-		}
-
 		// Clones the prefab inactive, injects every MonoBehaviour in the clone, then activates it (so
 		// injection comes before Awake, as in Zenject).
 		public GameObject InstantiatePrefab(GameObject prefab, Transform parent = null)
