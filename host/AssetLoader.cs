@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Serialization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -17,25 +15,6 @@ namespace Host
 	// object, any other engine object (material, texture, clip) a blank one.
 	public class AssetLoader
 	{
-		private class FieldsOnly : DefaultContractResolver
-		{
-			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
-			{
-				var fields = new List<MemberInfo>();
-				for (var t = objectType; t != null && t != typeof(object); t = t.BaseType)
-					fields.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.Where(f => !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true))));
-				return fields;
-			}
-
-			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-			{
-				var p = base.CreateProperty(member, memberSerialization);
-				p.Readable = p.Writable = true;
-				return p;
-			}
-		}
-
 		private class AssetReference : JsonConverter
 		{
 			private readonly AssetLoader _loader;
@@ -67,7 +46,7 @@ namespace Host
 		{
 			_dir = dir;
 			_serializer = JsonSerializer.Create(new JsonSerializerSettings {
-				ContractResolver = new FieldsOnly(),
+				ContractResolver = new JsonUtility.FieldsOnly(),
 				ObjectCreationHandling = ObjectCreationHandling.Replace,
 				Converters = { new AssetReference(this) },
 			});

@@ -16,10 +16,6 @@ namespace Host
 		static partial void BuildShopScreens(Scene scene, GameObject canvas, AssetLoader assets)
 		{
 			var mainMenu = Child(canvas, "MainMenu").GetComponent<Window>();
-			// The modal's buttons are UI objects: their width is read (Scene.BuildModal gives them a plain Transform).
-			var modalButton = Child(Child(canvas, "Modal"), "Button");
-			if (!(modalButton.transform is RectTransform)) modalButton.AddComponent<RectTransform>();
-
 			var shopGo = Child(canvas, "Shop");
 			shopGo.SetActive(false);
 			var shop = shopGo.AddComponent<Window>();

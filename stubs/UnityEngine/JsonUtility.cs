@@ -11,7 +11,8 @@ namespace UnityEngine
 {
 	public static class JsonUtility
 	{
-		private class FieldsOnly : DefaultContractResolver
+		// Not Unity API: the contract Unity serializes by (public and [SerializeField] fields), for the host's asset loader.
+		public class FieldsOnly : DefaultContractResolver
 		{
 			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
 			{
