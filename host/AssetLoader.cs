@@ -12,7 +12,7 @@ namespace Host
 	// Does what Unity's asset database does for the game: one JSON file per ScriptableObject asset,
 	// {"type": "<full class name>", "fields": {...}}; a field that holds an asset names the other asset's file.
 	// Art is a blank placeholder: a Sprite field gets a blank sprite, a GameObject or component field an empty
-	// object, any other engine object (material, texture, clip) a blank one.
+	// object, one per name, any other engine object (material, texture, clip) a blank one.
 	public class AssetLoader
 	{
 		private class AssetReference : JsonConverter
@@ -30,7 +30,10 @@ namespace Host
 				if (typeof(ScriptableObject).IsAssignableFrom(type)) return _loader.Get(name);
 				if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
 				if (type == typeof(GameObject)) return _loader.Placeholder(name);
-				if (typeof(Component).IsAssignableFrom(type)) return _loader.Placeholder(name).AddComponent(type);
+				if (typeof(Component).IsAssignableFrom(type)) {
+					var prefab = _loader.Placeholder(name);
+					return prefab.GetComponent(type) ?? prefab.AddComponent(type);
+				}
 				var blank = (Object)Activator.CreateInstance(type, true);
 				blank.name = name;
 				return blank;
@@ -77,12 +80,15 @@ namespace Host
 			return asset;
 		}
 
+		// The prefab of that name: assets that name the same prefab share it, as they share it in Unity.
 		private GameObject Placeholder(string name)
 		{
 			if (_placeholders == null) {
 				_placeholders = new GameObject("Placeholders");
 				_placeholders.SetActive(false);
 			}
+			var found = _placeholders.transform.Find(name);
+			if (found != null) return found.gameObject;
 			var go = new GameObject(name);
 			go.transform.SetParent(_placeholders.transform);
 			return go;

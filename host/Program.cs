@@ -1,7 +1,10 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using Zalvevex;
+using Zalvevex.Common;
 
 namespace Host
 {
@@ -10,15 +13,18 @@ namespace Host
 	//   frames N      run N frames of 1/30 s
 	//   click PATH    click the Button of the object at PATH (e.g. Scene/Canvas/Shop/Buy)
 	//   key NAME      press a key (a KeyCode name) for the next frame
+	//   run DISTANCE COINS LEVEL
+	//                 the end of a run, as the gameplay (which stays out of the build) plays it
 	//   quit
 	public static class Program
 	{
 		private const float FrameTime = 1f / 30f;
+		public const string BundleId = "com.zalvevex.game";
 
 		public static int Main(string[] args)
 		{
 			Application.platform = RuntimePlatform.Android;
-			Application.identifier = Environment.GetEnvironmentVariable("ZALVEVEX_BUNDLE_ID") ?? "com.zalvevex.game";
+			Application.identifier = Environment.GetEnvironmentVariable("ZALVEVEX_BUNDLE_ID") ?? BundleId;
 			var scene = Scene.Build(args.Length > 0 ? args[0] : Scene.DefaultAssetsDir());
 			PlayerLoop.RunFrame(FrameTime);
 
@@ -33,6 +39,10 @@ namespace Host
 						break;
 					case "click":
 						Click(arg);
+						break;
+					case "run":
+						var values = arg.Split(' ');
+						Run(scene, float.Parse(values[0], CultureInfo.InvariantCulture), int.Parse(values[1]), int.Parse(values[2]));
 						break;
 					case "key":
 						Input.QueueKeyPress((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
@@ -53,6 +63,22 @@ namespace Host
 		{
 			PlayerLoop.Quit();
 			UnityEngine.Object.Destroy(scene.root);
+		}
+
+		// A run as the in-run gameplay plays it, a frame each: Gameplay, then the round's distance and collected
+		// coins and the player's level, then GameOver. A run that the play button started goes on from there.
+		public static void Run(Scene scene, float distance, int coins, int level)
+		{
+			var states = scene.context.Container.Resolve<GameStateService>();
+			var contexts = Contexts.sharedInstance;
+			if (contexts.meta.gameState.current != GameState.Gameplay) states.SetState(GameState.Gameplay);
+			PlayerLoop.RunFrame(FrameTime);
+			contexts.meta.roundEntity.ReplaceDistance(distance);
+			contexts.meta.roundEntity.ReplaceCurrencyCollected(coins);
+			contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
+			PlayerLoop.RunFrame(FrameTime);
+			states.SetState(GameState.GameOver);
+			PlayerLoop.RunFrame(FrameTime);
 		}
 
 		// Presses and releases the pointer on the object, as a tap on the screen would.

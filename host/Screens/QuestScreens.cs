@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -9,8 +10,10 @@ using Zalvevex.Common.GUI;
 using Zalvevex.GameOverNotifications;
 using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.GameOverWindow;
+using Zalvevex.Gacha.Ui;
 using Zalvevex.Inventory.PermanentItems;
 using Zalvevex.Purchases;
+using Zalvevex.TopBar;
 using Zalvevex.UI;
 using Zalvevex.UI.Carousel;
 
@@ -34,10 +37,7 @@ namespace Host
 			quests.tweensInterval = 0.2f;
 			quests.panelsContainer = Child(quests.gameObject, "Panels").transform;
 			for (int i = 1; i <= 3; i++) QuestNotice(quests.panelsContainer.gameObject, "Quest" + i, false);
-			var coins = Notice<GameOverCoinsNotificationBehaviour>(quests.panelsContainer.gameObject, "Coins");
-			coins.coinsText = Add<TextMeshProUGUI>(coins.gameObject, "Text");
-			coins.doubleCoinsButton = Add<Button>(coins.gameObject, "DoubleCoins");
-			coins.ring = Child(coins.gameObject, "Ring");
+			CoinsNotice(quests.panelsContainer.gameObject, 0);
 			quests.doubleRewardsButton = Notice<GameOverQuestDoubleRewardsBehaviour>(quests.gameObject, "DoubleRewards");
 			quests.doubleRewardsButton.doubleRewardsButton = Add<Button>(quests.doubleRewardsButton.gameObject, "Button");
 			quests.doubleRewardsButton.startAnimateExpPosition = quests.doubleRewardsButton.transform;
@@ -47,6 +47,8 @@ namespace Host
 			var levelUp = Panel<LevelUpPanelBehaviour>(gameOver, "LevelUp");
 			levelUp.levelLabel = Add<TextMeshProUGUI>(levelUp.gameObject, "Level");
 			levelUp.continueButton = Add<Button>(levelUp.gameObject, "Continue");
+			// Off until the panel's animation turns it on.
+			levelUp.continueButton.interactable = false;
 			levelUp.shield = Add<RectTransform>(levelUp.gameObject, "Shield");
 			levelUp.rays1 = Add<RawImage>(levelUp.gameObject, "Rays1");
 			levelUp.rays2 = Add<RawImage>(levelUp.gameObject, "Rays2");
@@ -61,13 +63,19 @@ namespace Host
 			summary._currentDistance = Add<TextMeshProUGUI>(summary.gameObject, "Distance");
 			summary._bestDistance = Add<TextMeshProUGUI>(summary.gameObject, "BestDistance");
 			summary.continueButton = PopButton(summary.gameObject, "Continue");
+			// The flow ends here, back in the main menu with its top bar.
+			summary.continueButton.onClick.AddListener(Child(canvas, "MainMenu").GetComponent<Window>().Open);
+			summary.continueButton.onClick.AddListener(Child(canvas, "TopBar").GetComponent<TopBarService>().ShowTopBar);
 			summary.tweensInterval = 0.2f;
 			ScoreView(Add<GameOverScoreView>(summary.gameObject, "Score"));
 			var notices = Child(summary.gameObject, "Panels");
 			summary.panelsContainer = notices.transform;
 			for (int i = 1; i <= 3; i++) QuestNotice(notices, "Quest" + i, true);
+			CoinsNotice(notices, 6);
 			var gacha = Notice<GameOverGachaNotificationBehaviour>(notices, "Gacha", 5);
 			gacha.collectButton = Add<Button>(gacha.gameObject, "Collect");
+			// The reveal returns to the run's summary.
+			gacha.collectButton.gameObject.AddComponent<SetWindowToShowOnGachaCloseButton>().window = summary.GetComponent<Window>();
 			var freeCoins = Notice<GameOverFreeCoinsNotificationBehaviour>(notices, "FreeCoins", 4);
 			freeCoins.GetComponent<ShopItemReference>().shopItem = (ShopItem)assets.Get("ShopItem_DailyCoins.json");
 			Add<Button>(freeCoins.gameObject, "Collect");
@@ -97,9 +105,13 @@ namespace Host
 
 		private static void BuildSelectBiome(GameObject canvas, AssetLoader assets)
 		{
+			// Built open like the game-over window, so that its Start has hooked Opened when the first frame ends and
+			// the window is closed.
 			var go = Child(canvas, "SelectBiome");
-			go.SetActive(false);
 			var window = go.AddComponent<Window>();
+			Action close = null;
+			close = () => { PlayerLoop.FrameUpdated -= close; window.Close(); };
+			PlayerLoop.FrameUpdated += close;
 			var select = go.AddComponent<SelectBiomeWindow>();
 			select.swiper = Add<HorizontalSwiper>(go, "Swiper");
 			select.swiper.positionDifference = new Vector3(2f, 0f, 1f);
@@ -115,6 +127,14 @@ namespace Host
 			select.newUnlockedBiomeIndicator = Child(go, "NewUnlocked");
 			// The main menu's button opens it, as the scene's click event does.
 			Add<Button>(Child(canvas, "MainMenu"), "SelectBiome").onClick.AddListener(window.Open);
+		}
+
+		private static void CoinsNotice(GameObject parent, int priority)
+		{
+			var coins = Notice<GameOverCoinsNotificationBehaviour>(parent, "Coins", priority);
+			coins.coinsText = Add<TextMeshProUGUI>(coins.gameObject, "Text");
+			coins.doubleCoinsButton = Add<Button>(coins.gameObject, "DoubleCoins");
+			coins.ring = Child(coins.gameObject, "Ring");
 		}
 
 		private static T Panel<T>(GameObject gameOver, string name) where T : GameOverPanelBehaviour

@@ -125,6 +125,7 @@ namespace Host
 			popup.doubleButton = Add<Button>(go, "Double");
 			popup.okButton = Add<Button>(go, "Ok");
 			popup.okButton.gameObject.AddComponent<CloseWindowButton>()._window = window;
+			Add<CloseWindowButton>(go, "Close")._window = window;
 			return window;
 		}
 	}

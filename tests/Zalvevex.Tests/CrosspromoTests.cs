@@ -37,7 +37,7 @@ namespace Zalvevex.Tests
 			_api = new ApiServer(apiData);
 			_api.Start(0);
 			Application.platform = RuntimePlatform.Android;
-			Application.identifier = "com.example.zalvevex";
+			Application.identifier = "com.zalvevex.game";
 		}
 
 		public void Dispose()
@@ -49,7 +49,7 @@ namespace Zalvevex.Tests
 		}
 
 		// One launch of the host: a fresh scene and a client started on it.
-		private CrossPromo Launch(string bundleId = "com.example.zalvevex", string apiUrl = null)
+		private CrossPromo Launch(string bundleId = "com.zalvevex.game", string apiUrl = null)
 		{
 			PlayerLoop.Reset();
 			var parent = new GameObject("Crosspromo", typeof(HostBehaviour));
@@ -129,11 +129,11 @@ namespace Zalvevex.Tests
 			Assert.Equal(icons.Length, Saved().gamesCount);
 			foreach (var icon in icons)
 				Assert.Equal(File.ReadAllBytes(Path.Combine(_root, "api", "icons", icon + ".png")),
-					File.ReadAllBytes(Path.Combine(_cache, "comexample" + icon + ".jpg")));
+					File.ReadAllBytes(Path.Combine(_cache, (icon == "zalvevex" ? "comzalvevexgame" : "comexample" + icon) + ".jpg")));
 		}
 
 		[Theory]
-		[InlineData("com.example.zalvevex")]
+		[InlineData("com.zalvevex.game")]
 		[InlineData("")]
 		public void Refresh_ShowsTheNextCachedGame_SkippingTheHostsOwnBundleId_WhichAnEmptyOneTakesFromTheApp(string bundleId)
 		{

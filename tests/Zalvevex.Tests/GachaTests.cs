@@ -111,6 +111,19 @@ namespace Zalvevex.Tests
 			Assert.True(skins.IsUnlocked(skin));
 			Assert.Equal(isNew ? 1 : 2, skins.GetUnlockedSkinLevel(skin));
 			Assert.Equal(0, Coins);
+
+			// A draw from the run's summary returns to the summary.
+			GiveCoins(300);
+			_game.Click("Scene/Canvas/MainMenu/PlayButton");
+			_game.Run(10, 0, 1);
+			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Gacha/Collect");
+			_game.Frames(1);
+			_game.Click(Open);
+			_game.Frames(30);
+			_game.Click(Open);
+			Assert.False(Get("Canvas/Gacha").activeSelf);
+			Assert.True(Get("Canvas/GameOver/Summary").activeSelf);
+			Assert.False(Get("Canvas/MainMenu").activeSelf);
 			Assert.Empty(_game.errors);
 		}
 

@@ -18,6 +18,7 @@ namespace Zalvevex.Tests
 		public GameSession()
 		{
 			Application.platform = RuntimePlatform.Android;
+			Application.identifier = Host.Program.BundleId;
 			Environment.SetEnvironmentVariable("ZALVEVEX_DATA", dataDir);
 			Application.logMessageReceived += CollectErrors;
 		}
@@ -43,6 +44,12 @@ namespace Zalvevex.Tests
 		public void Frames(int count)
 		{
 			for (int i = 0; i < count; i++) PlayerLoop.RunFrame(1f / 30f);
+		}
+
+		// The end of a run, as the host's run command plays it.
+		public void Run(float distance, int coins, int level)
+		{
+			Host.Program.Run(scene, distance, coins, level);
 		}
 
 		public void Click(string path)

@@ -272,6 +272,16 @@ namespace Zalvevex.Tests
 			Assert.Equal(GameState.Gameplay, _game.contexts.meta.gameState.current);
 			Assert.Null(Find("Scene/Canvas/MainMenu"));
 			Assert.Equal(160f, ((RectTransform)Find("Scene/Canvas/TopBar").transform).anchoredPosition.y);
+
+			// After the game over the main menu is back with its top bar, and the next run starts from it.
+			_game.Run(10, 0, 1);
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
+			_game.Frames(15);
+			Assert.Null(Find("Scene/Canvas/GameOver"));
+			Assert.NotNull(Find("Scene/Canvas/MainMenu"));
+			Assert.Equal(0f, ((RectTransform)Find("Scene/Canvas/TopBar").transform).anchoredPosition.y);
+			_game.Click("Scene/Canvas/MainMenu/PlayButton");
+			Assert.Equal(GameState.Gameplay, _game.contexts.meta.gameState.current);
 			Assert.Empty(_game.errors);
 		}
 	}

@@ -161,6 +161,32 @@ namespace Zalvevex.Tests
 			Assert.False(Find("Scene/Canvas/Skins").activeSelf);
 			Assert.Equal("PlayButton", hover.transform.parent.name);
 
+			// The shop and the select-biome window open on their default targets and close back to the menu.
+			press(KeyCode.UpArrow);
+			press(KeyCode.JoystickButton0);
+			Assert.True(Find("Scene/Canvas/Shop").activeSelf);
+			Assert.Equal("Shop", hover.transform.parent.parent.name);
+			press(KeyCode.JoystickButton0);
+			Assert.False(Find("Scene/Canvas/Shop").activeSelf);
+			press(KeyCode.UpArrow);
+			press(KeyCode.RightArrow);
+			press(KeyCode.JoystickButton0);
+			Assert.Equal("Next", hover.transform.parent.name);
+			press(KeyCode.DownArrow);
+			Assert.Equal("Back", hover.transform.parent.name);
+			press(KeyCode.JoystickButton0);
+			Assert.False(Find("Scene/Canvas/SelectBiome").activeSelf);
+
+			// A run, and from its game over back to the menu.
+			Assert.Equal("PlayButton", hover.transform.parent.name);
+			press(KeyCode.JoystickButton0);
+			_game.Run(10, 0, 1);
+			Assert.Equal("Continue", hover.transform.parent.name);
+			_game.Frames(90);
+			press(KeyCode.JoystickButton0);
+			Assert.Equal(GameState.MainMenu, _game.contexts.meta.gameState.current);
+			Assert.Equal("PlayButton", hover.transform.parent.name);
+
 			PlayerLoop.Quit();
 			Assert.False(hover.activeSelf);
 			Assert.Empty(_game.errors);
@@ -192,7 +218,7 @@ namespace Zalvevex.Tests
 			_game.Click(Menu + "PlayGamesButtons/Leaderboards");
 			Assert.Equal("leaderboards", Social.lastShownUI);
 
-			PlayARun(17, 42.6f);
+			_game.Run(42.6f, 0, 17);
 			Assert.Equal(17, Social.bestScores[ScoreBoard]);
 			Assert.Equal(42, Social.bestScores[DistanceBoard]);
 			Assert.Empty(_game.errors);
@@ -204,7 +230,7 @@ namespace Zalvevex.Tests
 			Application.platform = RuntimePlatform.WindowsEditor;
 			_game.Start();
 			LevelUpTo2();
-			PlayARun(9, 3f);
+			_game.Run(3f, 0, 9);
 
 			Assert.Empty(Social.achievementProgress);
 			Assert.Empty(Social.bestScores);
@@ -219,16 +245,6 @@ namespace Zalvevex.Tests
 			_game.Frames(2);
 		}
 
-		// The run itself (the player's level, the distance) is in-run gameplay, which stays out of the build.
-		private void PlayARun(int level, float distance, bool fromMenu = true)
-		{
-			if (fromMenu) _game.Click(Menu + "PlayButton");
-			_game.contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
-			_game.contexts.meta.roundEntity.ReplaceDistance(distance);
-			_game.container.Resolve<GameStateService>().SetState(GameState.GameOver);
-			_game.Frames(2);
-		}
-
 		[Fact]
 		public void Prewarm_FillsThePoolForTheStartingBiome()
 		{
@@ -239,6 +255,15 @@ namespace Zalvevex.Tests
 			Assert.Equal(20, copies.Count(n => n.StartsWith("Coin")));
 			Assert.DoesNotContain(copies, n => n.StartsWith("Tile_Caves"));
 			Assert.False(_game.contexts.requests.isPrewarmAssetsRequest);
+
+			// Another biome's pool is added; the coins both biomes use stay one pool.
+			PlayerPrefs.SetString("tbs.meta.unlockedBiomes", "Biome_Caves");
+			_game.Start();
+			_game.contexts.requests.CreateEntity().AddChangeStartingBiomeRequest(_game.container.Resolve<List<Board.Biome>>()[1]);
+			_game.Frames(2);
+			copies = SceneManager.GetActiveScene().GetRootGameObjects().Where(go => !go.activeSelf).Select(go => go.name).ToList();
+			Assert.Equal(30, copies.Count(n => n.StartsWith("Tile_Caves")));
+			Assert.Equal(20, copies.Count(n => n.StartsWith("Coin")));
 			Assert.Empty(_game.errors);
 		}
 
@@ -246,11 +271,9 @@ namespace Zalvevex.Tests
 		public void CrosspromoBanner_ShowsAGameAfterARound_AndOpensItsPage()
 		{
 			var api = new ApiServer(ApiServer.DefaultDataDir);
-			var identifier = Application.identifier;
 			api.Start(0);
 			try {
 				Environment.SetEnvironmentVariable("ZALVEVEX_CROSSPROMO_URL", api.Url + "prod/Crosspromo");
-				Application.identifier = "com.example.zalvevex";
 				_game.Start();
 				var cache = Path.Combine(Application.persistentDataPath, "crosspromocache");
 				for (var until = DateTime.UtcNow.AddSeconds(5); (!Directory.Exists(cache) || Directory.GetFiles(cache, "*.jpg").Length < 3) && DateTime.UtcNow < until; Thread.Sleep(2))
@@ -260,13 +283,11 @@ namespace Zalvevex.Tests
 
 				// Switched off remotely, leaving gameplay shows nothing; then each round that ends shows the next game.
 				RemoteSettings.Set("showCrosspromo", false);
-				PlayARun(5, 10f);
+				_game.Run(10f, 0, 5);
 				Assert.Equal(0f, banner.alpha);
 				RemoteSettings.Set("showCrosspromo", true);
 				foreach (var game in new[] { "tilerun", "cavecrawl", "tilerun" }) {
-					_game.container.Resolve<GameStateService>().SetState(GameState.Gameplay);
-					_game.Frames(1);
-					PlayARun(5, 10f, false);
+					_game.Run(10f, 0, 5);
 					Assert.Equal(1f, banner.alpha);
 					Assert.NotNull(Find("Scene/Canvas/Crosspromo/Banner/Background").GetComponent<Image>().sprite);
 					_game.Click("Scene/Canvas/Crosspromo/Banner");
@@ -276,7 +297,6 @@ namespace Zalvevex.Tests
 				Assert.Empty(_game.errors);
 			} finally {
 				api.Stop();
-				Application.identifier = identifier;
 				RemoteSettings.Set("showCrosspromo", true);
 			}
 		}

@@ -11,8 +11,8 @@ using Zalvevex.Quests;
 namespace Zalvevex.Tests
 {
 	// Quests handed out, progressed, completed and claimed, and the game-over panels, through the host's scene.
-	// The run itself stays out of the build: a test plays it as the gameplay would, through the game-state
-	// service, the round's stats, the player's level and the events the quest systems listen to.
+	// The run itself stays out of the build: a test ends it with the host's run command and raises the events
+	// the quest systems listen to as the gameplay would.
 	[Collection("PlayerLoop")]
 	public class QuestTests : IDisposable
 	{
@@ -40,18 +40,6 @@ namespace Zalvevex.Tests
 				}
 				_game.Frames(1);
 			}
-		}
-
-		private void PlayRun(float distance, int coins, int level)
-		{
-			var states = _game.container.Resolve<GameStateService>();
-			states.SetState(GameState.Gameplay);
-			_game.Frames(1);
-			_game.contexts.meta.roundEntity.ReplaceDistance(distance);
-			_game.contexts.meta.roundEntity.ReplaceCurrencyCollected(coins);
-			_game.contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
-			states.SetState(GameState.GameOver);
-			_game.Frames(1);
 		}
 
 		private bool Shown(string path)
@@ -139,7 +127,7 @@ namespace Zalvevex.Tests
 			Assert.Equal(3, distance.progress.value);
 			Assert.Equal(4, coins.progress.value);
 
-			PlayRun(10, 0, 1);
+			_game.Run(10, 0, 1);
 			_game.container.Resolve<GameStateService>().SetState(GameState.MainMenu);
 			_game.Frames(1);
 			Assert.Equal(0, distance.progress.value);
@@ -158,7 +146,7 @@ namespace Zalvevex.Tests
 			Progress(quest, quest.questGoal.value);
 			var coins = (int)_game.contexts.meta.currency.value;
 
-			PlayRun(120, 0, 7);
+			_game.Run(120, 0, 7);
 			Assert.True(Shown("GameOver/CompletedQuests/Panels/Quest1"));
 			Assert.False(Shown("GameOver/CompletedQuests/Panels/Quest2"));
 			Assert.False(Shown("GameOver/Summary"));
@@ -173,7 +161,7 @@ namespace Zalvevex.Tests
 			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
 			Assert.True(Shown("GameOver/Summary"));
 			Assert.Equal("120 m", Text("GameOver/Summary/Distance"));
-			var notices = new[] { "Gacha", "FreeCoins", "CoinsRing", "QuestsRing", "NextQuest", "RateUs" };
+			var notices = new[] { "Coins", "Gacha", "FreeCoins", "CoinsRing", "QuestsRing", "NextQuest", "RateUs" };
 			Assert.Single(notices, n => Shown("GameOver/Summary/Panels/" + n));
 
 			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
@@ -184,14 +172,24 @@ namespace Zalvevex.Tests
 		}
 
 		[Fact]
-		public void DoubleQuestGoldByRewardedAd()
+		public void DoubleCoinsOrQuestGoldByRewardedAd()
 		{
 			_game.Start();
 			_game.Frames(1);
+
+			// A run with coins and no completed quest offers to double the coins; the ad plays a second.
+			_game.Run(50, 120, 1);
+			Assert.False(Shown("GameOver/CompletedQuests"));
+			var before = (int)_game.contexts.meta.currency.value;
+			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Coins/DoubleCoins");
+			_game.Frames(40);
+			Assert.Equal(before + 120, (int)_game.contexts.meta.currency.value);
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
+
 			var quest = Quests()[0];
 			var gold = quest.questAsset.asset.GetReward(quest.questTier.value).gold;
 			Progress(quest, quest.questGoal.value);
-			PlayRun(50, 30, 3);
+			_game.Run(50, 30, 3);
 			_game.Frames(30);
 			var coins = (int)_game.contexts.meta.currency.value;
 
@@ -210,7 +208,7 @@ namespace Zalvevex.Tests
 			_game.Start();
 			_game.Frames(1);
 			var old = Quests()[0].questAsset.asset;
-			PlayRun(50, 0, 3);
+			_game.Run(50, 0, 3);
 			Assert.True(Shown("GameOver/Summary/Panels/Quest1/Content/Replace"));
 
 			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Quest1/Content/Replace");
@@ -235,10 +233,13 @@ namespace Zalvevex.Tests
 			_game.contexts.meta.experienceEntity.ReplaceExperience(new SecureInt(60));
 			var quest = Quests()[0];
 			Progress(quest, quest.questGoal.value);
-			PlayRun(150, 10, 4);
+			_game.Run(150, 10, 4);
 			_game.Frames(30);
 
 			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
+			Assert.True(Shown("GameOver/LevelUp"));
+			// The button waits for the animation.
+			_game.Click("Scene/Canvas/GameOver/LevelUp/Continue");
 			Assert.True(Shown("GameOver/LevelUp"));
 			_game.Frames(90);
 			Assert.Equal(2, (int)_game.contexts.meta.metaLevel.value);
@@ -257,7 +258,7 @@ namespace Zalvevex.Tests
 		{
 			_game.Start();
 			_game.Frames(1);
-			PlayRun(10, 0, 1);
+			_game.Run(10, 0, 1);
 			Assert.False(Shown("GameOver/CompletedQuests"));
 			Assert.False(Shown("GameOver/LevelUp"));
 			Assert.False(Shown("GameOver/RateUs"));
@@ -277,13 +278,13 @@ namespace Zalvevex.Tests
 		{
 			_game.Start();
 			_game.Frames(1);
-			PlayRun(120, 0, 7);
+			_game.Run(120, 0, 7);
 			Assert.Equal("Best: 120 m", Text("GameOver/Summary/BestDistance"));
 			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
 			_game.Start();
 			_game.Frames(1);
-			PlayRun(50.9f, 0, 3);
+			_game.Run(50.9f, 0, 3);
 			// A returning player's first game over of the session begins with an interstitial ad.
 			Assert.False(Shown("GameOver/Summary"));
 			_game.Frames(70);
@@ -339,6 +340,8 @@ namespace Zalvevex.Tests
 			Assert.True(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
 
 			_game.Click("Scene/Canvas/MainMenu/SelectBiome");
+			Assert.Equal("Meadow", Text("SelectBiome/Name"));
+			Assert.False(Shown("SelectBiome/Confirm"));
 			_game.Frames(30);
 			_game.Click("Scene/Canvas/SelectBiome/Next");
 			_game.Frames(40);

@@ -163,6 +163,23 @@ namespace Zalvevex.Tests
 			Assert.StartsWith("23:59:", Text(Shop + "FreeCoins/Timer"));
 			_game.Click("Scene/Canvas/FreeCoinsPopup/Ok");
 
+			// In the ad's cooldown a claim plays no ad and gives nothing, though the next ad has loaded.
+			_game.Frames(40);
+			_game.Click(Shop + "FreeCoins/Claim");
+			_game.Frames(40);
+			Assert.Equal(coins + 200, Coins);
+			Assert.Null(Find("Scene/Canvas/FreeCoinsPopup/Double"));
+			_game.Click("Scene/Canvas/FreeCoinsPopup/Ok");
+
+			// After it an ad claims them, and the popup that offers another ad can be declined.
+			_game.contexts.meta.ReplaceCoinsAdAvailableDate(DateTime.Now.AddSeconds(-1));
+			_game.Frames(1);
+			_game.Click(Shop + "FreeCoins/Claim");
+			_game.Frames(40);
+			Assert.Equal(coins + 300, Coins);
+			_game.Click("Scene/Canvas/FreeCoinsPopup/Close");
+			Assert.Null(Find("Scene/Canvas/FreeCoinsPopup"));
+
 			// The next free coins wait for the saved date after a restart.
 			_game.Start();
 			OpenShop();
@@ -206,16 +223,6 @@ namespace Zalvevex.Tests
 			Assert.Empty(_game.errors);
 		}
 
-		private void PlayRound(int level)
-		{
-			var states = _game.container.Resolve<GameStateService>();
-			states.SetState(GameState.Gameplay);
-			_game.Frames(1);
-			_game.contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
-			states.SetState(GameState.GameOver);
-			_game.Frames(1);
-		}
-
 		[Fact]
 		public void GameOverInterstitialsFollowTheirRules()
 		{
@@ -223,20 +230,20 @@ namespace Zalvevex.Tests
 			PlayerPrefs.SetInt("tbs.meta.roundsFinished", 2);
 			PlayerPrefs.SetInt("tbs.meta.sessionsCount", 1);
 			_game.Start();
-			PlayRound(1);
+			_game.Run(0, 0, 1);
 			Assert.NotNull(Find("Scene/Canvas/GameOver/FirstInterstitial"));
 			_game.Frames(61);
 			Assert.Null(Find("Scene/Canvas/GameOver/FirstInterstitial"));
 
 			// Later rounds: only after more than one round at the minimum score, and the minimum time.
 			_game.container.Resolve<GameStateService>().SetState(GameState.MainMenu);
-			PlayRound(5);
-			PlayRound(5);
+			_game.Run(0, 0, 5);
+			_game.Run(0, 0, 5);
 			Assert.Null(Find("Scene/Canvas/GameOver/Interstitial"));
 			_game.Frames(1800);
-			PlayRound(1);
+			_game.Run(0, 0, 1);
 			Assert.Null(Find("Scene/Canvas/GameOver/Interstitial"));
-			PlayRound(5);
+			_game.Run(0, 0, 5);
 			Assert.NotNull(Find("Scene/Canvas/GameOver/Interstitial"));
 			Assert.Empty(_game.errors);
 		}

@@ -32,7 +32,8 @@ namespace Zalvevex.Purchases
 
         public bool IsAdAvailable()
         {
-            return adEnabled && _adService.IsAdReady(AdProvider.AdType.Rewarded);
+            // The ad cooldown that Pay starts must have run out as well.
+            return adEnabled && _contexts.meta.isCoinsAdAvailable && _adService.IsAdReady(AdProvider.AdType.Rewarded);
         }
 
         public bool IsFreeAvailable()
