@@ -28,7 +28,11 @@ namespace Host
 				if (reader.TokenType == JsonToken.Null) return null;
 				var name = (string)reader.Value;
 				if (typeof(ScriptableObject).IsAssignableFrom(type)) return _loader.Get(name);
-				if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+				if (type == typeof(Sprite)) {
+					var sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
+					sprite.name = name;
+					return sprite;
+				}
 				if (type == typeof(GameObject)) return _loader.Placeholder(name);
 				if (typeof(Component).IsAssignableFrom(type)) {
 					var prefab = _loader.Placeholder(name);

@@ -1,10 +1,14 @@
 using System;
 using System.Globalization;
+using System.Text;
+using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Zalvevex;
 using Zalvevex.Common;
+using Zalvevex.Inventory.Currency;
 
 namespace Host
 {
@@ -13,6 +17,7 @@ namespace Host
 	//   frames N      run N frames of 1/30 s
 	//   click PATH    click the Button of the object at PATH (e.g. Scene/Canvas/Shop/Buy)
 	//   key NAME      press a key (a KeyCode name) for the next frame
+	//   show [PATH]   what a player would see of the active objects under PATH (default Scene/Canvas)
 	//   run DISTANCE COINS LEVEL
 	//                 the end of a run, as the gameplay (which stays out of the build) plays it
 	//   quit
@@ -44,6 +49,9 @@ namespace Host
 						var values = arg.Split(' ');
 						Run(scene, float.Parse(values[0], CultureInfo.InvariantCulture), int.Parse(values[1]), int.Parse(values[2]));
 						break;
+					case "show":
+						Show(arg.Length > 0 ? arg : "Scene/Canvas");
+						break;
 					case "key":
 						Input.QueueKeyPress((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 						break;
@@ -65,8 +73,9 @@ namespace Host
 			UnityEngine.Object.Destroy(scene.root);
 		}
 
-		// A run as the in-run gameplay plays it, a frame each: Gameplay, then the round's distance and collected
-		// coins and the player's level, then GameOver. A run that the play button started goes on from there.
+		// A run as the in-run gameplay plays it, a frame each: Gameplay, then the round's distance, the coins picked
+		// up (they count for the round as they are gained) and the player's level, then GameOver. A run that the
+		// play button started goes on from there.
 		public static void Run(Scene scene, float distance, int coins, int level)
 		{
 			var states = scene.context.Container.Resolve<GameStateService>();
@@ -74,11 +83,43 @@ namespace Host
 			if (contexts.meta.gameState.current != GameState.Gameplay) states.SetState(GameState.Gameplay);
 			PlayerLoop.RunFrame(FrameTime);
 			contexts.meta.roundEntity.ReplaceDistance(distance);
-			contexts.meta.roundEntity.ReplaceCurrencyCollected(coins);
+			scene.context.Container.Resolve<CurrencyService>().AddCurrency(coins);
 			contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
 			PlayerLoop.RunFrame(FrameTime);
 			states.SetState(GameState.GameOver);
 			PlayerLoop.RunFrame(FrameTime);
+		}
+
+		// The renderer's part: the active objects under the path, one a line and indented, each with what a player
+		// would see of it (a text's content, an image's sprite, a button and whether it takes taps, a group's alpha).
+		public static void Show(string path)
+		{
+			var target = Find(path);
+			if (target == null) {
+				Console.WriteLine("host: no active object " + path);
+				return;
+			}
+			Show(target.transform, "");
+		}
+
+		private static void Show(Transform transform, string indent)
+		{
+			var line = new StringBuilder(indent).Append(transform.name);
+			var text = transform.GetComponent<TextMeshProUGUI>();
+			if (text != null && text.enabled) line.Append(" \"").Append(text.text).Append('"');
+			var image = transform.GetComponent<Image>();
+			if (image != null && image.enabled) {
+				var sprite = image.sprite;
+				line.Append(" image:").Append(sprite == null ? "none" : sprite.name != "" ? sprite.name : sprite.texture.width + "x" + sprite.texture.height);
+			}
+			var button = transform.GetComponent<Button>();
+			if (button != null) line.Append(button.interactable ? " [button]" : " [button, off]");
+			var group = transform.GetComponent<CanvasGroup>();
+			if (group != null) line.Append(" alpha:").Append(group.alpha.ToString("0.##", CultureInfo.InvariantCulture));
+			Console.WriteLine(line);
+			for (int i = 0; i < transform.childCount; i++) {
+				if (transform.GetChild(i).gameObject.activeSelf) Show(transform.GetChild(i), indent + "  ");
+			}
 		}
 
 		// Presses and releases the pointer on the object, as a tap on the screen would.

@@ -101,7 +101,7 @@ namespace Zalvevex.Tests
 			// Refused, then not paid by the store: nothing changes.
 			_game.Click(Shop + "DailyOffers/Skin0/Buy");
 			ClickModal(offer.price.value.ToString());
-			Assert.Equal("Get 500<sprite name=coin> for ?", Find("Scene/Canvas/Modal/Content").GetComponent<TextMeshProUGUI>().text);
+			Assert.Equal("Get 500<sprite name=coin> for $0.99?", Find("Scene/Canvas/Modal/Content").GetComponent<TextMeshProUGUI>().text);
 			ClickModal("No");
 			_game.Click(Shop + "DailyOffers/Skin0/Buy");
 			ClickModal(offer.price.value.ToString());

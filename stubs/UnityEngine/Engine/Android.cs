@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's AndroidJavaClass and AndroidJavaObject (no Java VM here): they answer as the device
 // would, and the device is a phone in the normal UI mode, with a touchscreen and no TV or PC feature. AnswerTv and
-// AnswerPc are not Unity API: a test may set them to make the device a TV (television UI mode) or a PC (Chromebook).
+// AnswerPc are not Unity API: they make the device a TV (television UI mode) or a PC (Chromebook). The setting
+// ZALVEVEX_DEVICE=tv or chromebook turns one on from the start; a test may set them itself.
 using System;
 using System.Linq;
 
@@ -9,7 +10,7 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		private static readonly string[] s_features = { "android.hardware.touchscreen", "android.hardware.telephony" };
-		public static bool AnswerTv, AnswerPc;
+		public static bool AnswerTv = IsDevice("tv"), AnswerPc = IsDevice("chromebook");
 		private readonly string _class;
 		private readonly object _value;
 
@@ -42,6 +43,11 @@ namespace UnityEngine
 				case "android.content.pm.PackageManager.hasSystemFeature": return As<T>(s_features.Contains((string)arg) || AnswerPc && (string)arg == "android.hardware.type.pc");
 			}
 			throw new InvalidOperationException("java.lang.NoSuchMethodError: " + _class + "." + methodName);
+		}
+
+		private static bool IsDevice(string name)
+		{
+			return string.Equals(Environment.GetEnvironmentVariable("ZALVEVEX_DEVICE"), name, StringComparison.OrdinalIgnoreCase);
 		}
 
 		// A Java string or number asked for as an object comes wrapped, as through JNI.

@@ -1,8 +1,12 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing; the store is not rebuilt here): it starts at once with the
-// products it is given, and answers every purchase unpaid, as cancelled by the user. AnswerPaid is not Unity API:
+// products it is given, priced from its catalogue (catalogue.json beside this file: a price for each product id),
+// and answers every purchase unpaid, as cancelled by the user. AnswerPaid is not Unity API:
 // only a test's own call sets it, to have purchases answered paid.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Newtonsoft.Json;
 
 namespace UnityEngine.Purchasing
 {
@@ -25,7 +29,7 @@ namespace UnityEngine.Purchasing
 		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
 	}
 
-	// The store sends no catalogue here, so there is no price to show.
+	// A product the catalogue does not price has no price to show.
 	public class ProductMetadata
 	{
 		public string localizedPriceString = "";
@@ -38,7 +42,11 @@ namespace UnityEngine.Purchasing
 		public bool hasReceipt { get { return receipt != null; } }
 		public string receipt { get; internal set; }
 
-		internal Product(ProductDefinition definition) { this.definition = definition; metadata = new ProductMetadata(); }
+		internal Product(ProductDefinition definition, string price = "")
+		{
+			this.definition = definition;
+			metadata = new ProductMetadata { localizedPriceString = price };
+		}
 	}
 
 	public class ProductCollection
@@ -89,7 +97,10 @@ namespace UnityEngine.Purchasing
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
-			var store = new Store(listener, builder.products.Select(d => new Product(d)));
+			var file = Path.Combine(AppContext.BaseDirectory, "UnityEngine", "Purchasing", "catalogue.json");
+			var prices = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(file));
+			string price;
+			var store = new Store(listener, builder.products.Select(d => new Product(d, prices.TryGetValue(d.id, out price) ? price : "")));
 			listener.OnInitialized(store, store);
 		}
 
