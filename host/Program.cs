@@ -78,12 +78,13 @@ namespace Host
 		// play button started goes on from there.
 		public static void Run(Scene scene, float distance, int coins, int level)
 		{
-			var states = scene.context.Container.Resolve<GameStateService>();
+			var container = scene.context.Container;
+			var states = container.Resolve<GameStateService>();
 			var contexts = Contexts.sharedInstance;
 			if (contexts.meta.gameState.current != GameState.Gameplay) states.SetState(GameState.Gameplay);
 			PlayerLoop.RunFrame(FrameTime);
 			contexts.meta.roundEntity.ReplaceDistance(distance);
-			scene.context.Container.Resolve<CurrencyService>().AddCurrency(coins);
+			container.Resolve<CurrencyService>().AddCurrency(coins);
 			contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
 			PlayerLoop.RunFrame(FrameTime);
 			states.SetState(GameState.GameOver);
