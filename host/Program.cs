@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using TMPro;
@@ -7,6 +8,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Zalvevex;
+using Zalvevex.Board;
 using Zalvevex.Common;
 using Zalvevex.Inventory.Currency;
 
@@ -19,7 +21,8 @@ namespace Host
 	//   key NAME      press a key (a KeyCode name) for the next frame
 	//   show [PATH]   what a player would see of the active objects under PATH (default Scene/Canvas)
 	//   run DISTANCE COINS LEVEL
-	//                 the end of a run, as the gameplay (which stays out of the build) plays it
+	//                 a run, as the gameplay (which stays out of the build) plays it, to its end
+	//   bonfire       in a run, the player reaches the bonfire at the end of the biome
 	//   quit
 	public static class Program
 	{
@@ -28,7 +31,13 @@ namespace Host
 
 		public static int Main(string[] args)
 		{
-			Application.platform = RuntimePlatform.Android;
+			// ZALVEVEX_DEVICE=iphone: an iPhone X; else an Android device (the stand-in reads tv or chromebook).
+			if (string.Equals(Environment.GetEnvironmentVariable("ZALVEVEX_DEVICE"), "iphone", StringComparison.OrdinalIgnoreCase)) {
+				Application.platform = RuntimePlatform.IPhonePlayer;
+				Screen.SetResolution(1125, 2436, true);
+			} else {
+				Application.platform = RuntimePlatform.Android;
+			}
 			Application.identifier = Environment.GetEnvironmentVariable("ZALVEVEX_BUNDLE_ID") ?? BundleId;
 			var scene = Scene.Build(args.Length > 0 ? args[0] : Scene.DefaultAssetsDir());
 			PlayerLoop.RunFrame(FrameTime);
@@ -48,6 +57,9 @@ namespace Host
 					case "run":
 						var values = arg.Split(' ');
 						Run(scene, float.Parse(values[0], CultureInfo.InvariantCulture), int.Parse(values[1]), int.Parse(values[2]));
+						break;
+					case "bonfire":
+						Bonfire(scene);
 						break;
 					case "show":
 						Show(arg.Length > 0 ? arg : "Scene/Canvas");
@@ -73,9 +85,10 @@ namespace Host
 			UnityEngine.Object.Destroy(scene.root);
 		}
 
-		// A run as the in-run gameplay plays it, a frame each: Gameplay, then the round's distance, the coins picked
-		// up (they count for the round as they are gained) and the player's level, then GameOver. A run that the
-		// play button started goes on from there.
+		// A run as the in-run gameplay plays it: Gameplay (the board places the player), then a frame each the player
+		// steps on the next tile and picks up a coin, as long as there are tiles and coins; then the round's distance,
+		// the coins gained (they count for the round as they are gained) and the player's level, then GameOver. A run
+		// that the play button started goes on from there.
 		public static void Run(Scene scene, float distance, int coins, int level)
 		{
 			var container = scene.context.Container;
@@ -83,6 +96,11 @@ namespace Host
 			var contexts = Contexts.sharedInstance;
 			if (contexts.meta.gameState.current != GameState.Gameplay) states.SetState(GameState.Gameplay);
 			PlayerLoop.RunFrame(FrameTime);
+			for (int i = 1; i <= Math.Max((int)distance, coins); i++) {
+				if (i <= distance) contexts.core.playerEntity.ReplaceTileCoords(i, 0);
+				if (i <= coins) contexts.core.CreateEntity().isLootCoinDropped = true;
+				PlayerLoop.RunFrame(FrameTime);
+			}
 			contexts.meta.roundEntity.ReplaceDistance(distance);
 			container.Resolve<CurrencyService>().AddCurrency(coins);
 			contexts.core.playerEntity.ReplaceLevel(new SecureInt(level));
@@ -91,8 +109,27 @@ namespace Host
 			PlayerLoop.RunFrame(FrameTime);
 		}
 
+		// The player reaches the bonfire at the end of the run's biome, a frame on: the board spawns it for the next
+		// biome, and the player enters its triggers a frame later, as physics calls them.
+		public static void Bonfire(Scene scene)
+		{
+			var contexts = Contexts.sharedInstance;
+			var biomes = scene.context.Container.Resolve<List<Biome>>();
+			if (contexts.meta.gameState.current == GameState.Gameplay) PlayerLoop.RunFrame(FrameTime);
+			var next = contexts.meta.hasCurrentBiome ? biomes.IndexOf(contexts.meta.currentBiome.value) + 1 : biomes.Count;
+			if (contexts.meta.gameState.current != GameState.Gameplay || next == biomes.Count) {
+				Console.WriteLine("host: no bonfire ahead");
+				return;
+			}
+			var bonfire = scene.board.SpawnBonfire(biomes[next]);
+			PlayerLoop.RunFrame(FrameTime);
+			var player = scene.root.transform.Find("Player").GetComponent<Collider>();
+			foreach (var trigger in bonfire.GetComponentsInChildren<TriggerBehaviour>()) trigger.gameObject.SendMessage("OnTriggerEnter", player);
+			PlayerLoop.RunFrame(FrameTime);
+		}
+
 		// The renderer's part: the active objects under the path, one a line and indented, each with what a player
-		// would see of it (a text's content, an image's sprite, a button and whether it takes taps, a group's alpha).
+		// would see of it (a text's content unless it is clear, an image's sprite, a button and whether it takes taps, a group's alpha).
 		public static void Show(string path)
 		{
 			var target = Find(path);
@@ -107,7 +144,7 @@ namespace Host
 		{
 			var line = new StringBuilder(indent).Append(transform.name);
 			var text = transform.GetComponent<TextMeshProUGUI>();
-			if (text != null && text.enabled) line.Append(" \"").Append(text.text).Append('"');
+			if (text != null && text.enabled && text.color.a > 0) line.Append(" \"").Append(text.text).Append('"');
 			var image = transform.GetComponent<Image>();
 			if (image != null && image.enabled) {
 				var sprite = image.sprite;

@@ -22,6 +22,7 @@ namespace Host
 		public GameObject root;
 		public SceneContext context;
 		public BootStrapper bootStrapper;
+		public Board board;
 
 		public static Scene Build(string assetsDir)
 		{
@@ -36,7 +37,8 @@ namespace Host
 
 			scene.bootStrapper = Child(scene.root, "BootStrapper").AddComponent<BootStrapper>();
 			Child(scene.root, "Ads").AddComponent<AppodealProvider>();
-			Child(scene.root, "Player").AddComponent<PlayerSkinView>();
+			Child(scene.root, "Player").AddComponent<PlayerSkinView>().gameObject.AddComponent<Collider>();
+			scene.board = Add<Board>(scene.root, "Board");
 			Child(scene.root, "Sfx").AddComponent<AudioSource>().gameObject.AddComponent<SfxService>();
 			Child(scene.root, "Music").AddComponent<AudioSource>().gameObject.AddComponent<MusicService>();
 			Child(scene.root, "RenderTextures").AddComponent<ModelRenderTextureMaker>();

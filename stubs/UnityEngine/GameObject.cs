@@ -93,6 +93,14 @@ namespace UnityEngine
 			return c;
 		}
 
+		// Calls the method of that name that takes the value on each enabled MonoBehaviour of the object (as physics
+		// calls OnTriggerEnter).
+		public void SendMessage(string methodName, object value)
+		{
+			foreach (var mb in GetComponents<MonoBehaviour>())
+				if (mb.isActiveAndEnabled) MonoBehaviour.SendMessageTo(mb, methodName, value);
+		}
+
 		public T GetComponent<T>() { foreach (var c in components) if (c is T) return (T)(object)c; return default(T); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }

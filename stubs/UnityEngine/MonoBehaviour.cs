@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -11,23 +12,25 @@ namespace UnityEngine
 		private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 		internal bool awoken, started, onEnableCalled;
 
-		// A parameterless method of that name, however private, on the class or a class it derives from.
-		internal static MethodInfo FindMessage(Type type, string name)
+		// A method of that name with as many parameters as values (none, or one), however private, on the class or a
+		// class it derives from.
+		internal static MethodInfo FindMessage(Type type, string name, int parameters = 0)
 		{
-			var key = new KeyValuePair<Type, string>(type, name);
+			var key = new KeyValuePair<Type, string>(type, name + parameters);
 			MethodInfo m;
 			if (s_messages.TryGetValue(key, out m)) return m;
 			for (var t = type; m == null && t != null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject); t = t.BaseType)
-				m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(c => c.Name == name && c.GetParameters().Length == parameters);
 			return s_messages[key] = m;
 		}
 
 		// Like Unity, an exception in a message is logged and the frame goes on.
-		internal static object SendMessageTo(object target, string name)
+		internal static object SendMessageTo(object target, string name, params object[] values)
 		{
-			var m = FindMessage(target.GetType(), name);
+			var m = FindMessage(target.GetType(), name, values.Length);
 			if (m == null) return null;
-			try { return m.Invoke(target, null); }
+			try { return m.Invoke(target, values.Length == 0 ? null : values); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
 		}
 

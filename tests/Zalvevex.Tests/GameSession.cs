@@ -52,6 +52,11 @@ namespace Zalvevex.Tests
 			Host.Program.Run(scene, distance, coins, level);
 		}
 
+		public void Bonfire()
+		{
+			Host.Program.Bonfire(scene);
+		}
+
 		public void Click(string path)
 		{
 			var target = Host.Program.Find(path);

@@ -305,10 +305,7 @@ namespace Zalvevex.Tests
 		public void DistanceHud_ShowsTheTilesThePlayerCovered()
 		{
 			_game.Start();
-			_game.Click(Menu + "PlayButton");
-
-			_game.contexts.core.playerEntity.ReplaceTileCoords(3, 4);
-			_game.Frames(1);
+			_game.Run(7, 0, 1);
 			Assert.Equal("7 m", Find("Scene/Canvas/Hud/Distance").GetComponent<TextMeshProUGUI>().text);
 			Assert.Empty(_game.errors);
 		}

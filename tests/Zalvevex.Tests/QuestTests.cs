@@ -11,8 +11,7 @@ using Zalvevex.Quests;
 namespace Zalvevex.Tests
 {
 	// Quests handed out, progressed, completed and claimed, and the game-over panels, through the host's scene.
-	// The run itself stays out of the build: a test ends it with the host's run command and raises the events
-	// the quest systems listen to as the gameplay would.
+	// The run itself stays out of the build: a test plays it with the host's run and bonfire commands.
 	[Collection("PlayerLoop")]
 	public class QuestTests : IDisposable
 	{
@@ -26,20 +25,6 @@ namespace Zalvevex.Tests
 		private MetaEntity[] Quests()
 		{
 			return _game.contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestAsset)).GetEntities();
-		}
-
-		// What the run does for the quest: picks coins or walks tiles, one event a frame.
-		private void Progress(MetaEntity quest, int steps)
-		{
-			var player = _game.contexts.core.playerEntity;
-			for (int i = 0; i < steps; i++) {
-				if (quest.questAsset.asset is CollectCoinsQuest) {
-					_game.contexts.core.CreateEntity().isLootCoinDropped = true;
-				} else {
-					player.ReplaceTileCoords(player.hasTileCoords ? player.tileCoords.x + 1 : 1, 0);
-				}
-				_game.Frames(1);
-			}
 		}
 
 		private bool Shown(string path)
@@ -94,19 +79,24 @@ namespace Zalvevex.Tests
 		}
 
 		[Fact]
-		public void GameEventsCompleteAQuestAndProgressStopsThere()
+		public void RunsCompleteADistanceAndACoinsQuestAndProgressStopsThere()
 		{
 			_game.Start();
-			_game.Frames(1);
-			var quest = Quests()[0];
-			Progress(quest, quest.questGoal.value - 1);
-			Assert.False(quest.flagCompleteQuest);
-			Assert.Equal(quest.questGoal.value - 1, quest.progress.value);
+			_game.container.Resolve<QuestsConfig>().unlimitedQuestsItem.Receive();
+			_game.Frames(3);
+			var distance = Quests().Single(q => q.questAsset.asset is PassDistanceQuest);
+			var coins = Quests().Single(q => q.questAsset.asset is CollectCoinsQuest);
+			_game.Run(distance.questGoal.value - 1, coins.questGoal.value - 1, 1);
+			Assert.False(distance.flagCompleteQuest || coins.flagCompleteQuest);
+			Assert.Equal(distance.questGoal.value - 1, distance.progress.value);
+			Assert.Equal(coins.questGoal.value - 1, coins.progress.value);
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
-			Progress(quest, 2);
-			Assert.True(quest.flagCompleteQuest);
-			Assert.Equal(quest.questGoal.value, quest.progress.value);
-			Assert.Contains("\"progress\":" + quest.questGoal.value, PlayerPrefs.GetString("tbs.meta.activeQuests"));
+			_game.Run(2, 2, 1);
+			Assert.True(distance.flagCompleteQuest && coins.flagCompleteQuest);
+			Assert.Equal(distance.questGoal.value, distance.progress.value);
+			Assert.Equal(coins.questGoal.value, coins.progress.value);
+			Assert.Contains("\"progress\":" + distance.questGoal.value, PlayerPrefs.GetString("tbs.meta.activeQuests"));
 			Assert.Empty(_game.errors);
 		}
 
@@ -122,12 +112,10 @@ namespace Zalvevex.Tests
 			var coins = Quests().Single(q => q.questAsset.asset is CollectCoinsQuest);
 			Assert.Equal(2, distance.questTier.value);
 
-			Progress(distance, 3);
-			Progress(coins, 4);
+			_game.Run(3, 4, 1);
 			Assert.Equal(3, distance.progress.value);
 			Assert.Equal(4, coins.progress.value);
 
-			_game.Run(10, 0, 1);
 			_game.container.Resolve<GameStateService>().SetState(GameState.MainMenu);
 			_game.Frames(1);
 			Assert.Equal(0, distance.progress.value);
@@ -143,24 +131,23 @@ namespace Zalvevex.Tests
 			var quest = Quests()[0];
 			var asset = quest.questAsset.asset;
 			var reward = asset.GetReward(quest.questTier.value);
-			Progress(quest, quest.questGoal.value);
 			var coins = (int)_game.contexts.meta.currency.value;
 
-			_game.Run(120, 0, 7);
+			_game.Run(250, 50, 7);
 			Assert.True(Shown("GameOver/CompletedQuests/Panels/Quest1"));
 			Assert.False(Shown("GameOver/CompletedQuests/Panels/Quest2"));
 			Assert.False(Shown("GameOver/Summary"));
 
 			// The reward is claimed when the notice has slid in.
 			_game.Frames(30);
-			Assert.Equal(coins + reward.gold, (int)_game.contexts.meta.currency.value);
+			Assert.Equal(coins + 50 + reward.gold, (int)_game.contexts.meta.currency.value);
 			Assert.Equal(reward.experience, (int)_game.contexts.meta.experience.value);
 			Assert.DoesNotContain(Quests(), q => q.questAsset.asset == asset);
 			Assert.Contains("\"quest\":\"" + asset.name + "\",\"tier\":1", PlayerPrefs.GetString("tbs.meta.playerQuestsTiers"));
 
 			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
 			Assert.True(Shown("GameOver/Summary"));
-			Assert.Equal("120 m", Text("GameOver/Summary/Distance"));
+			Assert.Equal("250 m", Text("GameOver/Summary/Distance"));
 			var notices = new[] { "Coins", "Gacha", "FreeCoins", "CoinsRing", "QuestsRing", "NextQuest", "RateUs" };
 			Assert.Single(notices, n => Shown("GameOver/Summary/Panels/" + n));
 
@@ -177,27 +164,27 @@ namespace Zalvevex.Tests
 			_game.Start();
 			_game.Frames(1);
 
-			// A run with coins and no completed quest offers to double the coins; the ad plays a second.
-			_game.Run(50, 120, 1);
-			Assert.False(Shown("GameOver/CompletedQuests"));
-			var before = (int)_game.contexts.meta.currency.value;
-			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Coins/DoubleCoins");
-			_game.Frames(40);
-			Assert.Equal(before + 120, (int)_game.contexts.meta.currency.value);
-			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
-
 			var quest = Quests()[0];
 			var gold = quest.questAsset.asset.GetReward(quest.questTier.value).gold;
-			Progress(quest, quest.questGoal.value);
-			_game.Run(50, 30, 3);
+			_game.Run(250, 50, 3);
 			_game.Frames(30);
 			var coins = (int)_game.contexts.meta.currency.value;
 
 			// The ad plays a second.
 			_game.Click("Scene/Canvas/GameOver/CompletedQuests/DoubleRewards/Button");
 			_game.Frames(40);
-			Assert.Equal(coins + gold + 30, (int)_game.contexts.meta.currency.value);
+			Assert.Equal(coins + gold + 50, (int)_game.contexts.meta.currency.value);
 			Assert.False(Shown("GameOver/CompletedQuests/DoubleRewards"));
+			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
+
+			// A run with coins and no completed quest offers to double the coins.
+			_game.Run(50, 120, 1);
+			Assert.False(Shown("GameOver/CompletedQuests"));
+			var before = (int)_game.contexts.meta.currency.value;
+			_game.Click("Scene/Canvas/GameOver/Summary/Panels/Coins/DoubleCoins");
+			_game.Frames(40);
+			Assert.Equal(before + 120, (int)_game.contexts.meta.currency.value);
 			Assert.True(_game.container.Resolve<Inventory.Currency.MonetizationService>().AdWatched);
 			Assert.Empty(_game.errors);
 		}
@@ -231,9 +218,7 @@ namespace Zalvevex.Tests
 			_game.Start();
 			_game.Frames(1);
 			_game.contexts.meta.experienceEntity.ReplaceExperience(new SecureInt(60));
-			var quest = Quests()[0];
-			Progress(quest, quest.questGoal.value);
-			_game.Run(150, 10, 4);
+			_game.Run(250, 50, 4);
 			_game.Frames(30);
 
 			_game.Click("Scene/Canvas/GameOver/CompletedQuests/Continue");
@@ -278,43 +263,21 @@ namespace Zalvevex.Tests
 		{
 			_game.Start();
 			_game.Frames(1);
-			_game.Run(120, 0, 7);
-			Assert.Equal("Best: 120 m", Text("GameOver/Summary/BestDistance"));
+			_game.Run(60, 0, 7);
+			Assert.Equal("Best: 60 m", Text("GameOver/Summary/BestDistance"));
 			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
 			_game.Start();
 			_game.Frames(1);
-			_game.Run(50.9f, 0, 3);
+			_game.Run(30.9f, 0, 3);
 			// A returning player's first game over of the session begins with an interstitial ad.
 			Assert.False(Shown("GameOver/Summary"));
 			_game.Frames(70);
-			Assert.Equal("50 m", Text("GameOver/Summary/Distance"));
-			Assert.Equal("Best: 120 m", Text("GameOver/Summary/BestDistance"));
+			Assert.Equal("30 m", Text("GameOver/Summary/Distance"));
+			Assert.Equal("Best: 60 m", Text("GameOver/Summary/BestDistance"));
 			Assert.Equal("Score: 3", Text("GameOver/Summary/Score/Score"));
 			Assert.Equal("Best: 7", Text("GameOver/Summary/Score/HighScore"));
 			Assert.Empty(_game.errors);
-		}
-
-		// A bonfire of the board's tiles, spawned as the board would spawn its tileset.
-		private BonfireBehaviour SpawnBonfire(Biome biome)
-		{
-			var prefab = new GameObject("BonfirePrefab");
-			prefab.SetActive(false);
-			var bonfire = prefab.AddComponent<BonfireBehaviour>();
-			bonfire.targetBiome = biome;
-			bonfire.particle = new GameObject("Particle").AddComponent<ParticleSystem>();
-			bonfire.particle.transform.SetParent(prefab.transform);
-			bonfire.canvasGroup = new GameObject("Canvas").AddComponent<CanvasGroup>();
-			bonfire.canvasGroup.transform.SetParent(prefab.transform);
-			bonfire.canvasGroup.gameObject.AddComponent<RectTransform>();
-			bonfire.levelRequiredGameObject = new GameObject("LevelRequired");
-			bonfire.levelRequiredGameObject.AddComponent<CanvasGroup>();
-			bonfire.levelRequiredValue = bonfire.levelRequiredGameObject.AddComponent<TextMeshProUGUI>();
-			bonfire.bonfireLitGameObject = new GameObject("Lit");
-			bonfire.bonfireLitGameObject.AddComponent<TextMeshProUGUI>();
-			var spawned = _game.container.InstantiatePrefab(prefab).GetComponent<BonfireBehaviour>();
-			spawned.gameObject.SetActive(true);
-			return spawned;
 		}
 
 		[Fact]
@@ -322,22 +285,27 @@ namespace Zalvevex.Tests
 		{
 			_game.Start();
 			var caves = _game.container.Resolve<List<Biome>>()[1];
-			var bonfire = SpawnBonfire(caves);
-			_game.Frames(1);
+			_game.Click("Scene/Canvas/MainMenu/PlayButton");
+			_game.Bonfire();
+
+			// Too low a level: the bonfire shows the level it needs and stays out, the biome locked.
+			var bonfire = Host.Program.Find("Scene/Board/Bonfire(Clone)").GetComponent<BonfireBehaviour>();
 			Assert.Equal("3", bonfire.levelRequiredValue.text);
 			Assert.Equal(Color.red, bonfire.levelRequiredValue.color);
-
-			// Too low a level: the bonfire stays out and the biome locked.
-			_game.contexts.meta.CreateEntity().isBonfireVisited = true;
-			_game.Frames(5);
 			Assert.False(bonfire.particle.isPlaying);
 			Assert.False(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
+			Assert.False(_game.container.Resolve<FirstRunService>().IsFirstRun);
+			_game.Run(10, 0, 1);
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
 			_game.contexts.meta.metaLevelEntity.ReplaceMetaLevel(new SecureInt(3));
-			_game.contexts.meta.CreateEntity().isBonfireVisited = true;
-			_game.Frames(5);
+			_game.Click("Scene/Canvas/MainMenu/PlayButton");
+			_game.Bonfire();
+			bonfire = Host.Program.Find("Scene/Board/Bonfire(Clone)").GetComponent<BonfireBehaviour>();
 			Assert.True(bonfire.particle.isPlaying);
 			Assert.True(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
+			_game.Run(10, 0, 1);
+			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
 			_game.Click("Scene/Canvas/MainMenu/SelectBiome");
 			Assert.Equal("Meadow", Text("SelectBiome/Name"));
@@ -368,9 +336,7 @@ namespace Zalvevex.Tests
 		public void EnteringABiomeShowsItsNameForAWhile()
 		{
 			_game.Start();
-			var biomes = _game.container.Resolve<List<Biome>>();
-			_game.contexts.meta.CreateEntity().AddCurrentBiome(biomes[0], 0f);
-			_game.Frames(1);
+			_game.Click("Scene/Canvas/MainMenu/PlayButton");
 			var banner = Host.Program.Find("Scene/Canvas/NewLocation");
 			Assert.Equal("Meadow", banner.GetComponentInChildren<TextMeshProUGUI>().text);
 			_game.Frames(20);
