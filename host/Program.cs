@@ -129,7 +129,8 @@ namespace Host
 		}
 
 		// The renderer's part: the active objects under the path, one a line and indented, each with what a player
-		// would see of it (a text's content unless it is clear, an image's sprite, a button and whether it takes taps, a group's alpha).
+		// would see of it (a text's content unless it is clear, an image's sprite, a button and whether it takes taps, a
+		// group's alpha).
 		public static void Show(string path)
 		{
 			var target = Find(path);
