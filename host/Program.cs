@@ -115,9 +115,13 @@ namespace Host
 		{
 			var contexts = Contexts.sharedInstance;
 			var biomes = scene.context.Container.Resolve<List<Biome>>();
-			if (contexts.meta.gameState.current == GameState.Gameplay) PlayerLoop.RunFrame(FrameTime);
-			var next = contexts.meta.hasCurrentBiome ? biomes.IndexOf(contexts.meta.currentBiome.value) + 1 : biomes.Count;
-			if (contexts.meta.gameState.current != GameState.Gameplay || next == biomes.Count) {
+			if (contexts.meta.gameState.current != GameState.Gameplay) {
+				Console.WriteLine("host: no bonfire ahead");
+				return;
+			}
+			PlayerLoop.RunFrame(FrameTime);
+			var next = biomes.IndexOf(contexts.meta.currentBiome.value) + 1;
+			if (next == biomes.Count) {
 				Console.WriteLine("host: no bonfire ahead");
 				return;
 			}
