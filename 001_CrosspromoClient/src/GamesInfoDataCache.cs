@@ -46,10 +46,18 @@ namespace CrosspromoClient
             monoBehaviour = mb;
 
             GamesInfo onlineGamesInfo = null;
-            // An empty string means the request failed, and the saved copy is then used alone.
+            // An empty string means the request failed, and the saved copy is then used alone; so
+            // does a body that is not a games list.
             if (json.Length > 0)
             {
-                onlineGamesInfo = JsonUtility.FromJson<GamesInfo>(json);
+                try
+                {
+                    onlineGamesInfo = JsonUtility.FromJson<GamesInfo>(json);
+                }
+                catch (System.ArgumentException)
+                {
+                    onlineGamesInfo = null;
+                }
             }
 
             GamesInfo savedGamesInfo = LoadLocalGamesInfo();

@@ -14,6 +14,7 @@ namespace CrosspromoClient
         private GameObject _gameObjectView;
         private CanvasGroup _gameObjectViewCanvasGroup;
         private Image _background;
+        private Sprite _sprite;
 
         public View() { }
 
@@ -80,6 +81,13 @@ namespace CrosspromoClient
                 // the centre.
                 Sprite sp = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0, 0));
                 _background.sprite = sp;
+                // The previous image's texture and sprite are no longer shown.
+                if (_sprite != null)
+                {
+                    Object.Destroy(_sprite.texture);
+                    Object.Destroy(_sprite);
+                }
+                _sprite = sp;
 
                 // we are load and update image, need to show crosspromo view
                 SetActive(true);

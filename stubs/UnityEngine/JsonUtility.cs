@@ -50,7 +50,9 @@ namespace UnityEngine
 		public static object FromJson(string json, Type type)
 		{
 			if (string.IsNullOrEmpty(json)) return null;
-			return JsonConvert.DeserializeObject(json, type, s_settings);
+			// Unity reports text that is not JSON as an ArgumentException.
+			try { return JsonConvert.DeserializeObject(json, type, s_settings); }
+			catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
 		}
 
 		public static void FromJsonOverwrite(string json, object objectToOverwrite)
