@@ -24,6 +24,7 @@ namespace Zalvevex
 
 		private List<ShopItemPanelBehaviour> _itemsPanels = new List<ShopItemPanelBehaviour>();
 		private List<CurrencyShopItem> _shopItems = new List<CurrencyShopItem>();
+		private MetaEntity _listenerEntity;
 
 
 		private void Awake()
@@ -32,8 +33,13 @@ namespace Zalvevex
 			// Shows packs that already exist before registering, since packs created earlier will
 			// not notify again.
 			OnCurrencyShopItemsChanged(_contexts.meta.GetGroup(MetaMatcher.CurrencyShopItem).GetEntities());
-			var entity = _contexts.meta.CreateEntity();
-			entity.AddCurrencyShopItemsListener(this);
+			_listenerEntity = _contexts.meta.CreateEntity();
+			_listenerEntity.AddCurrencyShopItemsListener(this);
+		}
+
+		private void OnDestroy()
+		{
+			_listenerEntity.Destroy();
 		}
 
 
@@ -55,6 +61,11 @@ namespace Zalvevex
 
 		private void SpawnShopItemsPanels()
 		{
+			// The old panels go back to the pool before the list is rebuilt.
+			foreach (var panel in _itemsPanels)
+			{
+				_objectPoolService.Destroy(panel.gameObject);
+			}
 			_itemsPanels.Clear();
 			for (int i = 0; i < _shopItems.Count; i++)
 			{

@@ -35,6 +35,7 @@ public class DisableAdsLabel : MonoBehaviour
     private void OnDestroy()
     {
 		_localizationService.OnLanguageChange -= OnLanguageChange;
+		_inAppService.OnPurchase.Remove(OnPurchased);
     }
 
     private void OnLanguageChange()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
@@ -53,7 +54,7 @@ namespace Zalvevex
             (canvasGroupParent == null || canvasGroupParent.alpha > 0);
         }
 
-        public GamepadFocusTargetBehaviour GetTargetUp()
+        public GamepadFocusTargetBehaviour GetTargetUp(HashSet<GamepadFocusTargetBehaviour> visited = null)
         {
             for (int i = 0; i < targetsUp.Length; i++)
             {
@@ -65,12 +66,14 @@ namespace Zalvevex
             }
 
             if (targetsUp.Length == 0) return null;
-            // No valid target: recurse from the first entry in the same direction; cycles of
-            // invalid targets recurse without end.
-            return targetsUp[0].GetTargetUp();
+            visited = visited ?? new HashSet<GamepadFocusTargetBehaviour>();
+            if (!visited.Add(this)) return null;
+            // No valid target: recurse from the first entry in the same direction; a target met
+            // again ends a cycle of invalid targets with none.
+            return targetsUp[0].GetTargetUp(visited);
         }
 
-        public GamepadFocusTargetBehaviour GetTargetDown()
+        public GamepadFocusTargetBehaviour GetTargetDown(HashSet<GamepadFocusTargetBehaviour> visited = null)
         {
             for (int i = 0; i < targetsDown.Length; i++)
             {
@@ -81,10 +84,12 @@ namespace Zalvevex
             }
 
             if (targetsDown.Length == 0) return null;
-            return targetsDown[0].GetTargetDown();
+            visited = visited ?? new HashSet<GamepadFocusTargetBehaviour>();
+            if (!visited.Add(this)) return null;
+            return targetsDown[0].GetTargetDown(visited);
         }
 
-        public GamepadFocusTargetBehaviour GetTargetLeft()
+        public GamepadFocusTargetBehaviour GetTargetLeft(HashSet<GamepadFocusTargetBehaviour> visited = null)
         {
             for (int i = 0; i < targetsLeft.Length; i++)
             {
@@ -95,10 +100,12 @@ namespace Zalvevex
             }
 
             if (targetsLeft.Length == 0) return null;
-            return targetsLeft[0].GetTargetLeft();
+            visited = visited ?? new HashSet<GamepadFocusTargetBehaviour>();
+            if (!visited.Add(this)) return null;
+            return targetsLeft[0].GetTargetLeft(visited);
         }
 
-        public GamepadFocusTargetBehaviour GetTargetRight()
+        public GamepadFocusTargetBehaviour GetTargetRight(HashSet<GamepadFocusTargetBehaviour> visited = null)
         {
             for (int i = 0; i < targetsRight.Length; i++)
             {
@@ -109,7 +116,9 @@ namespace Zalvevex
             }
 
             if (targetsRight.Length == 0) return null;
-            return targetsRight[0].GetTargetRight();
+            visited = visited ?? new HashSet<GamepadFocusTargetBehaviour>();
+            if (!visited.Add(this)) return null;
+            return targetsRight[0].GetTargetRight(visited);
         }
 
         void Awake()

@@ -70,6 +70,7 @@ namespace Zalvevex
         protected float _targetDiastnce;
 
         protected static RenderTexture _renderTexture;
+        private RenderTexture _createdRenderTexture;
 
         private bool _isDragging;
         private float _firstElementDragStartPosition;
@@ -234,6 +235,17 @@ namespace Zalvevex
                 SwiperRenderTexture = new RenderTexture(1024, 1024, 24, RenderTextureFormat.ARGB32);
                 SwiperRenderTexture.antiAliasing = 4;
                 assosiatedCamera.targetTexture = SwiperRenderTexture;
+                _createdRenderTexture = SwiperRenderTexture;
+            }
+        }
+
+        private void OnDestroy()
+        {
+            // Only the texture created in Awake is freed; an assigned one is left to its owner.
+            if (_createdRenderTexture != null)
+            {
+                _createdRenderTexture.Release();
+                Destroy(_createdRenderTexture);
             }
         }
 
@@ -255,18 +267,18 @@ namespace Zalvevex
         {
             if (allowKeyboard)
             {
-                if (Input.GetKey(KeyCode.LeftArrow))
+                if (Input.GetKey(keyboardLeftKey))
                 {
                     _currentScrollSpeed = -scrollSpeed * Time.deltaTime;
                 }
-                // Checked after the left arrow, so holding both arrows scrolls right.
-                if (Input.GetKey(KeyCode.RightArrow))
+                // Checked after the left key, so holding both keys scrolls right.
+                if (Input.GetKey(keyboardRightKey))
                 {
                     _currentScrollSpeed = scrollSpeed * Time.deltaTime;
                 }
 
-                // Releasing an arrow restarts the snap lerp and re-arms the SwiperMoved event.
-                if (Input.GetKeyUp(KeyCode.LeftArrow) || Input.GetKeyUp(KeyCode.RightArrow))
+                // Releasing a key restarts the snap lerp and re-arms the SwiperMoved event.
+                if (Input.GetKeyUp(keyboardLeftKey) || Input.GetKeyUp(keyboardRightKey))
                 {
                     _snapTimer = 0;
                     _eventSent = false;
@@ -293,7 +305,7 @@ namespace Zalvevex
                 }
                 if (Input.GetTouch(0).phase == TouchPhase.Moved && correctTap)
                 {
-                    _inputPositionCurrent = Input.mousePosition.x;
+                    _inputPositionCurrent = Input.GetTouch(0).position.x;
                     // The drag delta is divided by screen width so speed matches across
                     // resolutions. E.g. 54 px on a 1080 px screen, scrollSpeed 2 and a 16 ms frame
                     // give 0.16 of a spacing this frame.

@@ -13,12 +13,12 @@ namespace Zalvevex
         public Platform platform;
         
         /// <summary>
-        /// Only objects marked Android stay active; iOS-marked ones are always disabled, whatever
-        /// the running platform.
+        /// Only objects marked for the running platform stay active: iOS on an iPhone, Android
+        /// elsewhere.
         /// </summary>
         void Awake()
         {
-            gameObject.SetActive(platform == Platform.Android);
+            gameObject.SetActive(platform == (Application.platform == RuntimePlatform.IPhonePlayer ? Platform.iOS : Platform.Android));
         }
     }
 }

@@ -49,6 +49,8 @@ namespace Zalvevex {
 
 		private bool _initialized;
 
+		private UiEntity[] _listenerEntities;
+
 		private void Start() {
 			// RefreshName returns at once until Init has run, so a language change before Init
 			// does nothing.
@@ -57,14 +59,22 @@ namespace Zalvevex {
 
 		private void OnDestroy() {
 			_localizationService.OnLanguageChange -= RefreshName;	
+			// The listeners and the card texture from Init go with the card.
+			if (_initialized) {
+				foreach (var entity in _listenerEntities) {
+					entity.Destroy();
+				}
+				_modelRenderTextureMaker.RemoveTexture(_renderTexture);
+			}
 		}
 
 		public void Init(SkinShopItem skinShopItem) {
 			_skinShopItem = skinShopItem;
 			// Registered on the first Init only, so re-initialising does not stack listeners.
 			if (!_initialized) {
-				_contexts.ui.CreateEntity().AddInAppItemListener(this);
-				_contexts.ui.CreateEntity().AddSkinView(this);
+				_listenerEntities = new[] { _contexts.ui.CreateEntity(), _contexts.ui.CreateEntity() };
+				_listenerEntities[0].AddInAppItemListener(this);
+				_listenerEntities[1].AddSkinView(this);
 				buyButton.onClick.AddListener(OnBuyClick);
 			}
 

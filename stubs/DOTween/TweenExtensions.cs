@@ -59,5 +59,10 @@ namespace DG.Tweening
 			t.playing = true;
 			t.playPending = true;
 		}
+
+		public static void Kill(this Tween t, bool complete = false)
+		{
+			if (t != null) t.Kill();
+		}
 	}
 }

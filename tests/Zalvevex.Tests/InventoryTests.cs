@@ -235,10 +235,11 @@ namespace Zalvevex.Tests
 			Assert.Equal(0.5f, Find("Scene/Canvas/Skins/Level1").GetComponent<Image>().color.a);
 			Assert.Equal(1, Find("Scene/Canvas/Skins/Perks").GetComponentsInChildren<BasicPerkElement>().Length);
 
-			// Holding the arrow key scrolls on; the skin unlocked meanwhile is marked new once.
+			// Holding the key set for left scrolls on; the skin unlocked meanwhile is marked new once.
 			GetItem("Item_Skin_Dragon").Receive();
 			_game.Frames(1);
-			Input.QueueKeyPress(KeyCode.LeftArrow, 10);
+			swiper.keyboardLeftKey = KeyCode.Space;
+			Input.QueueKeyPress(KeyCode.Space, 10);
 			_game.Frames(60);
 			Assert.Same(Skin("Skin_Dragon"), Selected);
 			Assert.NotNull(Find("Scene/Canvas/Skins/New"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using CrosspromoApi;
 using TMPro;
@@ -99,13 +100,16 @@ namespace Zalvevex.Tests
 			Assert.Empty(_game.errors);
 		}
 
-		[Fact]
-		public void PlatformDependentObjects_OnlyTheAndroidOnesStay()
+		[Theory]
+		[InlineData(RuntimePlatform.Android)]
+		[InlineData(RuntimePlatform.IPhonePlayer)]
+		public void PlatformDependentObjects_OnlyTheRunningPlatformsStay(RuntimePlatform platform)
 		{
+			Application.platform = platform;
 			_game.Start();
 
-			Assert.True(Find(Menu + "PlayGamesButtons").activeSelf);
-			Assert.False(Find(Menu + "GameCenterButtons").activeSelf);
+			Assert.Equal(platform == RuntimePlatform.Android, Find(Menu + "PlayGamesButtons").activeSelf);
+			Assert.Equal(platform == RuntimePlatform.IPhonePlayer, Find(Menu + "GameCenterButtons").activeSelf);
 			Assert.Empty(_game.errors);
 		}
 
@@ -151,6 +155,15 @@ namespace Zalvevex.Tests
 			Assert.Equal("Leaderboards", hover.transform.parent.name);
 			press(KeyCode.JoystickButton0);
 			Assert.Equal("leaderboards", Social.lastShownUI);
+
+			// Neighbours that lead round to each other, none of them interactable: the focus stays.
+			var achievements = Find(Menu + "PlayGamesButtons/Achievements");
+			var achievementsLeft = typeof(GamepadFocusTargetBehaviour).GetField("targetsLeft", BindingFlags.Instance | BindingFlags.NonPublic);
+			achievementsLeft.SetValue(achievements.GetComponent<GamepadFocusTargetBehaviour>(), new[] { leaderboardsButton.GetComponent<GamepadFocusTargetBehaviour>() });
+			achievements.GetComponent<Button>().interactable = leaderboardsButton.interactable = false;
+			press(KeyCode.LeftArrow);
+			Assert.Equal("Leaderboards", hover.transform.parent.name);
+			achievements.GetComponent<Button>().interactable = leaderboardsButton.interactable = true;
 
 			press(KeyCode.UpArrow);
 			Assert.Equal("SkinsButton", hover.transform.parent.name);

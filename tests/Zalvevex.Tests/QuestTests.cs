@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -138,8 +139,11 @@ namespace Zalvevex.Tests
 			Assert.False(Shown("GameOver/CompletedQuests/Panels/Quest2"));
 			Assert.False(Shown("GameOver/Summary"));
 
-			// The reward is claimed when the notice has slid in.
+			// The reward is claimed when the notice's content has slid in, the notice itself in its place.
 			_game.Frames(30);
+			var notice = Host.Program.Find("Scene/Canvas/GameOver/CompletedQuests/Panels/Quest1").transform;
+			Assert.Equal(Vector3.zero, notice.localPosition);
+			Assert.Equal(0f, notice.Find("Content").localPosition.x, 3);
 			Assert.Equal(coins + 50 + reward.gold, (int)_game.contexts.meta.currency.value);
 			Assert.Equal(reward.experience, (int)_game.contexts.meta.experience.value);
 			Assert.DoesNotContain(Quests(), q => q.questAsset.asset == asset);
@@ -286,6 +290,9 @@ namespace Zalvevex.Tests
 			_game.Start();
 			var caves = _game.container.Resolve<List<Biome>>()[1];
 			_game.Click("Scene/Canvas/MainMenu/PlayButton");
+			// The bonfire waits for the curved world's controller to place its canvas.
+			var curvedWorld = Host.Program.Find("Scene/CurvedWorld");
+			curvedWorld.SetActive(false);
 			_game.Bonfire();
 
 			// Too low a level: the bonfire shows the level it needs and stays out, the biome locked.
@@ -295,9 +302,13 @@ namespace Zalvevex.Tests
 			Assert.False(bonfire.particle.isPlaying);
 			Assert.False(_game.container.Resolve<BiomeService>().IsUnlocked(caves));
 			Assert.False(_game.container.Resolve<FirstRunService>().IsFirstRun);
+			curvedWorld.SetActive(true);
 			_game.Run(10, 0, 1);
 			_game.Click("Scene/Canvas/GameOver/Summary/Continue");
 
+			// A bonfire without a canvas group (a label and a particle only) lights all the same.
+			var prefab = (GameObject)typeof(Host.Board).GetField("_bonfirePrefab", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_game.scene.board);
+			prefab.GetComponent<BonfireBehaviour>().canvasGroup = null;
 			_game.contexts.meta.metaLevelEntity.ReplaceMetaLevel(new SecureInt(3));
 			_game.Click("Scene/Canvas/MainMenu/PlayButton");
 			_game.Bonfire();

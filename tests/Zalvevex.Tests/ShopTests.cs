@@ -64,6 +64,11 @@ namespace Zalvevex.Tests
 			_game.Click(Pack);
 			Assert.Equal(coins + 500, Coins);
 			Assert.Equal("Ads removed", Text(Shop + "RemoveAdsLabel"));
+			// A pack added while the shop is open: the panels are rebuilt, one a pack.
+			var packs = _game.contexts.meta.GetGroup(MetaMatcher.CurrencyShopItem).GetEntities();
+			_game.contexts.meta.CreateEntity().AddCurrencyShopItem(packs[0].currencyShopItem.item);
+			_game.Frames(1);
+			Assert.Equal(packs.Length + 1, Find(Shop + "CoinPacks").transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
 			_game.Start();
 			OpenShop();
 			Assert.Equal(coins + 500, Coins);

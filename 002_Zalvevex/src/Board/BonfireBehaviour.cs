@@ -112,7 +112,7 @@ namespace Zalvevex.Board
 
         void Update()
         {
-            if (canvasGroup != null)
+            if (canvasGroup != null && CurvedWorld_Controller.get != null)
             {
                 // The curved-world bend moves where the parent is drawn, so the canvas is placed
                 // at the bent position every frame.
@@ -145,12 +145,12 @@ namespace Zalvevex.Board
             if (isUnlocked)
             {
                 _levelRequiredCanvasGroup.alpha = 0f;
-                canvasGroup.alpha = 0f;
+                if (canvasGroup != null) canvasGroup.alpha = 0f;
             }
             else
             {
                 _levelRequiredCanvasGroup.alpha = 1f;
-                canvasGroup.alpha = 1f;
+                if (canvasGroup != null) canvasGroup.alpha = 1f;
                 levelRequiredValue.SetText(targetBiome.playerLevel.ToString());
 
                 // Green means the level requirement is already met although the biome is still
@@ -225,7 +225,8 @@ namespace Zalvevex.Board
 
         void PlaySequence()
         {
-            _sequence.Restart();
+            // Without a canvas group no sequence was built.
+            if (_sequence != null) _sequence.Restart();
         }
 
         void SetupSequence()
@@ -289,6 +290,13 @@ namespace Zalvevex.Board
             {
                 _localizations.OnLanguageChange -= SetBonfireLitText;
             }
+
+            // Without a canvas group no _sequence was built.
+            if (_sequence != null)
+            {
+                _sequence.Kill();
+            }
+            _inaccesibleSequence.Kill();
             
 		}
     }

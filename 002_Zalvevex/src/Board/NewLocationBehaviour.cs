@@ -90,6 +90,11 @@ namespace Zalvevex.Board
             _sequence.SetAutoKill(false);
         }
 
+        private void OnDestroy()
+        {
+            _sequence.Kill();
+        }
+
         private void OnSequenceComplete()
         {
             DeactivateView();

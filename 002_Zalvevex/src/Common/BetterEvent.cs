@@ -21,6 +21,11 @@ namespace Zalvevex.Common
 			_handlers.Add(handler);
 		}
 
+		public void Remove(Action handler)
+		{
+			_handlers.Remove(handler);
+		}
+
 		public void Invoke()
 		{
 			for (int i = 0, count = _handlers.Count; i < count; i++) {
@@ -41,6 +46,11 @@ namespace Zalvevex.Common
 		public void Add(Action<T> handler)
 		{
 			_handlers.Add(handler);
+		}
+
+		public void Remove(Action<T> handler)
+		{
+			_handlers.Remove(handler);
 		}
 
 		public void Invoke(T value)

@@ -35,6 +35,11 @@ namespace Zalvevex.GUI
             // s on unscaled time, and release plays it back to the original scale.
             _tweenDown = _transform.DOScale(scale, .15f).SetAutoKill(false).SetUpdate(true).Pause();
         }
+
+        private void OnDestroy()
+        {
+            _tweenDown.Kill();
+        }
         
         public void OnPointerDown(PointerEventData eventData)
         {

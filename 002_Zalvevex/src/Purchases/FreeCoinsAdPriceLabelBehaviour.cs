@@ -17,14 +17,24 @@ namespace Zalvevex.Purchases
         [Inject] private readonly LocalizationService _localizationService;
         [Inject] private readonly IAdService _adService;
         private DailyAdCurrencyShopItem _shopItem;
+        private MetaEntity[] _listenerEntities;
 
         private void Awake()
         {
             _text = GetComponent<TextMeshProUGUI>();
-            // One entity per listener kind, each created in Awake.
-            _contexts.meta.CreateEntity().AddFreeCoinsAvailableListener(this);
-            _contexts.meta.CreateEntity().AddCoinsAdAvailableListener(this);
-            _contexts.meta.CreateEntity().AddRewardedAdReadyListener(this);
+            // One entity per listener kind, each created in Awake and destroyed in OnDestroy.
+            _listenerEntities = new[] { _contexts.meta.CreateEntity(), _contexts.meta.CreateEntity(), _contexts.meta.CreateEntity() };
+            _listenerEntities[0].AddFreeCoinsAvailableListener(this);
+            _listenerEntities[1].AddCoinsAdAvailableListener(this);
+            _listenerEntities[2].AddRewardedAdReadyListener(this);
+        }
+
+        private void OnDestroy()
+        {
+            foreach (var entity in _listenerEntities)
+            {
+                entity.Destroy();
+            }
         }
 
         private void Start()
@@ -36,6 +46,9 @@ namespace Zalvevex.Purchases
 
         private void RefreshText()
         {
+            // A change heard before Start has no shop item yet; Start draws the label.
+            if (_shopItem == null) return;
+
             // Claim text wins whenever free coins are due or the item offers no ad.
             if (_contexts.meta.isFreeCoinsAvailable || !_shopItem.IsAdAvailable())
             {

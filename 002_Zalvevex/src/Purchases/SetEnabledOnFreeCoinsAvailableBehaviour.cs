@@ -13,14 +13,23 @@ namespace Zalvevex.Purchases
     {
         public bool setEnabled;
         [Inject] private readonly Contexts _contexts;
+        private MetaEntity _listenerEntity;
         
         private void Awake()
         {
             // The current state is applied at once. Deactivating the object does not stop updates,
             // because the system calls the listener directly.
-            var entity = _contexts.meta.CreateEntity();
-            entity.AddFreeCoinsAvailableListener(this);
+            _listenerEntity = _contexts.meta.CreateEntity();
+            _listenerEntity.AddFreeCoinsAvailableListener(this);
             SetEnabled(_contexts.meta.isFreeCoinsAvailable);
+        }
+
+        private void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+            }
         }
 
         private void SetEnabled(bool isAvailable)

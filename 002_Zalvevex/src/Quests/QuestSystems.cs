@@ -103,11 +103,11 @@ namespace Zalvevex.Quests
 			// product is 0, and the trap does not count.
 			if (Vector3.Dot(trapPos.normalized, trapForward) > 0.95f)
 			{
-				// Walks tile by tile along the trap's facing, starting one tile in front of it.
+				// Walks tile by tile along the trap's facing, starting one tile in front of it, up to
+				// the player's row.
 				Vector3 curPos = aTileEntity.position.value + trapForward;
 
-				while (curPos.Equals(
-					playerPos))
+				while (Vector3.Dot(playerPos - curPos, trapForward) > 0.5f)
 				{
 					result = false;
 					// Every tile walked must have a damage type that the projectile ignores. The

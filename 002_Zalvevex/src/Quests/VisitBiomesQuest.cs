@@ -12,12 +12,12 @@ namespace Zalvevex.Quests {
 		}
 
 		/// <summary>
-		/// The tier array is indexed by position, not by questId. Only the biome name is formatted,
-		/// never the goal.
+		/// The tier is looked up by questId. Only the biome name is formatted, never the goal.
 		/// </summary>
 		public override string GetDescription(int questId, int goal, string[] parameters) {
+			var sett = GetSettingsWithId(questId) as VisitBiomesQuestTierSettings;
 			return string.Format(_localization.GetLocalizedText(localizationKey),
-				_localization.GetLocalizedText(tierSettings[questId].biome.biomeName));
+				_localization.GetLocalizedText(sett.biome.biomeName));
 		}
 	}
 	

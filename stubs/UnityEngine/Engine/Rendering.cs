@@ -65,6 +65,9 @@ namespace UnityEngine
 		{
 			this.width = width; this.height = height; this.depth = depth; this.format = format;
 		}
+
+		// Nothing is drawn here, so there is no hardware texture to free.
+		public void Release() { }
 	}
 
 	public class ParticleSystem : Component

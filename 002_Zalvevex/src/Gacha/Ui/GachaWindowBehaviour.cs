@@ -40,6 +40,7 @@ namespace Zalvevex.Gacha.Ui
         private SkinInfoBehaviour _skinInfoBehaviour;
         private Sequence _infoLabelSequence;
         private Tween _skinInfoTween;
+        private UiEntity _uiEntity;
 
         private bool _isGachaOpened;
         private float openTime;
@@ -50,8 +51,8 @@ namespace Zalvevex.Gacha.Ui
             _window.Opened.Add(OnWindowOpened);
             _window.Closed.Add(OnWindowClosed);
             // Registers this view on a ui entity so that systems can reach ShowSkinReward.
-            var uiEntity = _contexts.ui.CreateEntity();
-            uiEntity.AddGachaRewardView(this);
+            _uiEntity = _contexts.ui.CreateEntity();
+            _uiEntity.AddGachaRewardView(this);
             openButton.onClick.AddListener(OnOpenClick);
 
             // Waits 2s, fades the hint in from 0 over 1.5s, then pulses between full and 0.1 alpha
@@ -66,6 +67,16 @@ namespace Zalvevex.Gacha.Ui
             _skinInfoTween = _skinInfoBehaviour.transform.DOScale(0f, .3f).From().SetAutoKill(false)
                 .SetEase(Ease.OutBack)
                 .Pause();
+        }
+
+        private void OnDestroy()
+        {
+            _infoLabelSequence.Kill();
+            _skinInfoTween.Kill();
+            if (_uiEntity != null)
+            {
+                _uiEntity.Destroy();
+            }
         }
 
         private void OnOpenClick()

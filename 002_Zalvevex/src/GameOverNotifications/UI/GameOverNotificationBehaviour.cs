@@ -23,7 +23,7 @@ namespace Zalvevex.GameOverNotifications.UI
 
         protected virtual void Awake()
         {
-            transform.localPosition = new Vector3(600, content.transform.localPosition.y, content.transform.localPosition.z);
+            content.transform.localPosition = new Vector3(600, content.transform.localPosition.y, content.transform.localPosition.z);
             // Kept paused and not auto-killed, so Animate can restart the same tween every time.
             _tween = content.transform.DOLocalMoveX(0f, 0.4f)
                 .SetEase(Ease.OutBack)

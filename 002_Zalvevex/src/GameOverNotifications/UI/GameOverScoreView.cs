@@ -122,6 +122,11 @@ namespace Zalvevex.GameOverNotifications.UI {
 			_highscoreTween = highScore.transform.parent.DOPunchScale(Vector3.one * .2f, .3f, 1).SetDelay(.5f).SetLoops(2, LoopType.Incremental).OnComplete(() => _highscoreTween.Restart(true)).Pause().SetAutoKill(false);
 		}
 
+		private void OnDestroy() {
+			_tweenSequence.Kill();
+			_highscoreTween.Kill();
+		}
+
 		void PlaySound() {
 			_sfxService.PlayClip(sound);
 		}

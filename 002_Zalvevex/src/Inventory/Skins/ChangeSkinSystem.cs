@@ -32,9 +32,13 @@ namespace Zalvevex.Inventory.Skins
 
         protected override void Execute(List<RequestsEntity> entities)
         {
-            // Only the first request of a batch is applied.
+            // Only the first request of a batch is applied; the others are flagged as well.
             var request = entities[0];
             ChangeSkin(request);
+            foreach (var e in entities)
+            {
+                e.flagDestroy = true;
+            }
         }
 
         void ChangeSkin(RequestsEntity e)

@@ -39,10 +39,15 @@ namespace Zalvevex.Inventory.Skins
             {
                 var skinName = _storage.GetString("tbs.meta.currentSkin");
                 var skin = _skinConfig.GetSkin(skinName);
-                // A stored skin that fails IsUnlocked leaves the default skin in place.
+                // A stored skin that fails IsUnlocked leaves the default skin in place, at level 1,
+                // since the stored level belongs to the stored skin.
                 if (_skinService.IsUnlocked(skin))
                 {
                     currentSkin = skin;
+                }
+                else
+                {
+                    skinLevel = 1;
                 }
             }
             else

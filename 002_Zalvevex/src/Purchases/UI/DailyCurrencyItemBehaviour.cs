@@ -19,17 +19,30 @@ namespace Zalvevex.Purchases.UI
 		private readonly IAdService _adService;
 
 		private bool _isReady;
+		private MetaEntity _listenerEntity;
 
 		public override void Init(ShopItem item)
 		{
 			base.Init(item);
 
-			var entity = _contexts.meta.CreateEntity();
-			entity.AddRewardedAdReadyListener(this);
+			// Registered on the first Init only, so re-initialising does not stack listeners.
+			if (_listenerEntity == null)
+			{
+				_listenerEntity = _contexts.meta.CreateEntity();
+				_listenerEntity.AddRewardedAdReadyListener(this);
+			}
 			// Initial ad state; later changes arrive through OnRewardedAdReady.
 			_isReady = _adService.IsAdReady(AdProvider.AdType.Rewarded);
 
 			Refresh();
+		}
+
+		private void OnDestroy()
+		{
+			if (_listenerEntity != null)
+			{
+				_listenerEntity.Destroy();
+			}
 		}
 
 		public void OnRewardedAdReady(bool isReady)

@@ -15,6 +15,7 @@ namespace Zalvevex.Purchases.UI
 		[Inject]
 		private readonly Contexts _contexts;
 		private Window _shopWindow;
+		private UiEntity _panelEntity;
 
 		private List<SkinShopItemBehaviour> _itemsPanels = new List<SkinShopItemBehaviour>();
 
@@ -28,7 +29,15 @@ namespace Zalvevex.Purchases.UI
 			_shopWindow.Opened.Add(OnShopOpened);
 			_shopWindow.Closed.Add(OnShopClosed);
 			
-			_contexts.ui.CreateEntity().AddDailyOfferPanel(this);
+			_panelEntity = _contexts.ui.CreateEntity();
+			_panelEntity.AddDailyOfferPanel(this);
+		}
+
+		private void OnDestroy()
+		{
+			_shopWindow.Opened.Remove(OnShopOpened);
+			_shopWindow.Closed.Remove(OnShopClosed);
+			_panelEntity.Destroy();
 		}
 
 		private void Start()

@@ -47,6 +47,11 @@ namespace Zalvevex.UI.Carousel
             _tween.SetAutoKill(false).Pause();
         }
 
+        private void OnDestroy()
+        {
+            _tween.Kill();
+        }
+
         protected override void Refresh(T selected)
         {
             base.Refresh(selected);

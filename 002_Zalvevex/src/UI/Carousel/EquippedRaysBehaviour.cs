@@ -16,6 +16,7 @@ namespace Zalvevex.UI.Carousel
         [Zenject.Inject] private readonly SkinsService _skinService;
         [Zenject.Inject] private readonly BiomeService _biomeService;
         private DG.Tweening.Tweener _tween;
+        private MetaEntity _listenerEntity;
         
         protected override void Awake()
         {
@@ -25,7 +26,16 @@ namespace Zalvevex.UI.Carousel
             
             // Registers this behaviour as a biome listener, so a change of biome refreshes the
             // rays.
-            _contexts.meta.CreateEntity().AddBiomeChangedListener(this);
+            _listenerEntity = _contexts.meta.CreateEntity();
+            _listenerEntity.AddBiomeChangedListener(this);
+        }
+
+        private void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+            }
         }
 
         protected override void Refresh(CarouselElement selected)

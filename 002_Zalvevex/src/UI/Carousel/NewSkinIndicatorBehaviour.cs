@@ -12,6 +12,7 @@ namespace Zalvevex.UI.Carousel
     {
         [Inject] private readonly Contexts _contexts;
         private List<PlayerSkin> newSkinsUnlocked;
+        private MetaEntity _listenerEntity;
 
         public void OnSkinUnlocked(PlayerSkin skin)
         {
@@ -23,7 +24,16 @@ namespace Zalvevex.UI.Carousel
             base.Awake();
             newSkinsUnlocked = new List<PlayerSkin>(3);
             // Registration happens in Awake, so unlocks that occur before Awake are not recorded.
-            _contexts.meta.CreateEntity().AddNewUnlockedSkinListener(this);
+            _listenerEntity = _contexts.meta.CreateEntity();
+            _listenerEntity.AddNewUnlockedSkinListener(this);
+        }
+
+        private void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+            }
         }
         protected override void Refresh(CarouselElement selected)
         {

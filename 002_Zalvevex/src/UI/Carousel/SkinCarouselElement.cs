@@ -19,6 +19,9 @@ namespace Zalvevex.UI.Carousel
 
         Animator _skinAnimator;
 
+        UiEntity _uiSkinViewEntity;
+        CoreEntity _coreSkinViewEntity;
+
         [Inject]
         void Init(Contexts contexts, ObjectPoolService poolService, SkinsService skinsService)
         {
@@ -27,9 +30,17 @@ namespace Zalvevex.UI.Carousel
             _skinsService = skinsService;
 
             // Registered in both the ui and core contexts so skin updates from either one reach
-            // this view.
-            _contexts.ui.CreateEntity().AddSkinView(this);
-            _contexts.core.CreateEntity().AddSkinView(this);
+            // this view, until OnDestroy.
+            _uiSkinViewEntity = _contexts.ui.CreateEntity();
+            _uiSkinViewEntity.AddSkinView(this);
+            _coreSkinViewEntity = _contexts.core.CreateEntity();
+            _coreSkinViewEntity.AddSkinView(this);
+        }
+
+        void OnDestroy()
+        {
+            _uiSkinViewEntity.Destroy();
+            _coreSkinViewEntity.Destroy();
         }
 
         /// <summary>
