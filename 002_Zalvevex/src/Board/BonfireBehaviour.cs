@@ -291,11 +291,8 @@ namespace Zalvevex.Board
                 _localizations.OnLanguageChange -= SetBonfireLitText;
             }
 
-            // Without a canvas group no _sequence was built.
-            if (_sequence != null)
-            {
-                _sequence.Kill();
-            }
+            // Kill passes over a null _sequence (none is built without a canvas group).
+            _sequence.Kill();
             _inaccesibleSequence.Kill();
             
 		}

@@ -26,10 +26,7 @@ namespace Zalvevex.Purchases
 
         private void OnDestroy()
         {
-            if (_listenerEntity != null)
-            {
-                _listenerEntity.Destroy();
-            }
+            _listenerEntity.Destroy();
         }
 
         private void SetEnabled(bool isAvailable)

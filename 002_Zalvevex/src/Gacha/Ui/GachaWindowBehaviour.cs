@@ -73,10 +73,7 @@ namespace Zalvevex.Gacha.Ui
         {
             _infoLabelSequence.Kill();
             _skinInfoTween.Kill();
-            if (_uiEntity != null)
-            {
-                _uiEntity.Destroy();
-            }
+            _uiEntity.Destroy();
         }
 
         private void OnOpenClick()

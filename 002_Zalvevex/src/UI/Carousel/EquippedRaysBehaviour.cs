@@ -32,10 +32,7 @@ namespace Zalvevex.UI.Carousel
 
         private void OnDestroy()
         {
-            if (_listenerEntity != null)
-            {
-                _listenerEntity.Destroy();
-            }
+            _listenerEntity.Destroy();
         }
 
         protected override void Refresh(CarouselElement selected)
