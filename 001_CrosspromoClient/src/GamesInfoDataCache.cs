@@ -42,7 +42,7 @@ namespace CrosspromoClient
         private MonoBehaviour monoBehaviour;
 
         public bool Init(string json, MonoBehaviour mb) {
-            cacheDir = System.IO.Path.Combine(Application.persistentDataPath, "crosspromocache");
+            cacheDir = Path.Combine(Application.persistentDataPath, "crosspromocache");
             monoBehaviour = mb;
 
             GamesInfo onlineGamesInfo = null;
@@ -89,10 +89,10 @@ namespace CrosspromoClient
             {
                 return false;
             }
-            string path = System.IO.Path.Combine(cacheDir, gamesInfo.games[gamesInfoIndex].local_file);
+            string path = Path.Combine(cacheDir, gamesInfo.games[gamesInfoIndex].local_file);
             // An entry flagged as cached still counts as missing if its file was deleted, so it is
             // downloaded again.
-            if (gamesInfo.games[gamesInfoIndex].cached && System.IO.File.Exists(path))
+            if (gamesInfo.games[gamesInfoIndex].cached && File.Exists(path))
             {
                 return true;
             }
@@ -192,8 +192,7 @@ namespace CrosspromoClient
         {
             // For example "com.Studio.Game-2" becomes "comstudiogame2.jpg". Bundle ids that differ
             // only in symbols or case share one file.
-            string tmp = Regex.Replace(name, "[^a-zA-Z0-9]+", "");
-            return (tmp.ToLower() + ".jpg");
+            return Regex.Replace(name, "[^a-zA-Z0-9]+", "").ToLower() + ".jpg";
         }
 
         // reset the cache directory by deleting it and then creating it again
@@ -217,8 +216,7 @@ namespace CrosspromoClient
                 string savedData = readSettingsFile.ReadToEnd();
                 readSettingsFile.Close();
 
-                GamesInfo loacalGamesInfo = JsonUtility.FromJson<GamesInfo>(savedData);
-                return loacalGamesInfo;
+                return JsonUtility.FromJson<GamesInfo>(savedData);
             }
 
             return null;
