@@ -38,14 +38,14 @@ namespace Zalvevex.Board
 
         public void BiomeVisited(Biome biome)
         {
-            string name = _localization.GetLocalizedText(biome.biomeName);
+            string localizedName = _localization.GetLocalizedText(biome.biomeName);
             // Biomes without a localized name get no banner.
-            if (string.IsNullOrEmpty(name))
+            if (string.IsNullOrEmpty(localizedName))
             {
                 return;
             }
             
-            nameLabel.SetText(name);
+            nameLabel.SetText(localizedName);
             AddToQueue();
         }
 
