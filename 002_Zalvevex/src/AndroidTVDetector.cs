@@ -13,8 +13,8 @@ namespace Zalvevex
             AndroidJavaObject cunrent_activity = unity_player.GetStatic<AndroidJavaObject>("currentActivity");
             AndroidJavaClass context_class = new AndroidJavaClass("android.content.Context");
             AndroidJavaObject ui_service = context_class.GetStatic<AndroidJavaObject>("UI_MODE_SERVICE");
-            AndroidJavaObject context_object = cunrent_activity.Call<AndroidJavaObject>("getSystemService", ui_service);
-            int mode = context_object.Call<int>("getCurrentModeType");
+            AndroidJavaObject ui_mode_manager = cunrent_activity.Call<AndroidJavaObject>("getSystemService", ui_service);
+            int mode = ui_mode_manager.Call<int>("getCurrentModeType");
             AndroidJavaClass configuration = new AndroidJavaClass("android.content.res.Configuration");
             int tv_mode = configuration.GetStatic<int>("UI_MODE_TYPE_TELEVISION");
             // True only when the current UI mode type equals the television constant.

@@ -14,15 +14,15 @@ public class Crosspromo : MonoBehaviour, IGameStateListener
     public GameObject Background;
 
     
-    CrossPromo cp;
+    CrossPromo _crossPromo;
     /// <summary>
     /// The client must be created before the state listener is registered, because a state change
     /// calls Refresh on it.
     /// </summary>
     private void Start()
     {
-        cp = new CrossPromo();
-        cp.Init(this.CrosspromoConfig.ApiBaseUrl, this.CrosspromoConfig.BundleId, ParentObj, ViewObj, Background);
+        _crossPromo = new CrossPromo();
+        _crossPromo.Init(this.CrosspromoConfig.ApiBaseUrl, this.CrosspromoConfig.BundleId, ParentObj, ViewObj, Background);
         _contexts.meta.CreateEntity().AddGameStateListener(this);
     }
 
@@ -34,12 +34,12 @@ public class Crosspromo : MonoBehaviour, IGameStateListener
             return;
         }
         
-        cp.Refresh();
+        _crossPromo.Refresh();
     }
 
     public void OnClick()
     {
-        cp.OnClick();
+        _crossPromo.OnClick();
     }
 
     public void StateChanged(GameState prev, GameState current)

@@ -6,14 +6,14 @@ namespace Zalvevex
     public class FirstBonfireTriggerBehaviour : TriggerBehaviour
     {
         [Inject]
-        private readonly FirstRunService _service;
+        private readonly FirstRunService _firstRunService;
 
         protected override void OnTriggerEnter(Collider other)
         {
             // Acts only during the first run; later entries do nothing.
-            if (_service.IsFirstRun)
+            if (_firstRunService.IsFirstRun)
             {
-                _service.FirstBonfireUnlocked(gameObject);
+                _firstRunService.FirstBonfireUnlocked(gameObject);
             }
         }
     }

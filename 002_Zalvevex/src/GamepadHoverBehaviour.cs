@@ -75,19 +75,19 @@ namespace Zalvevex
                 case GamepadButton.Accept:
                     // Both targets are read before the click, because the click may disable this
                     // control.
-                    var lastFocuedTarget = _targetGamepadFocusTargetBehaviour.targetOnDisable;
-                    var groupTarget = _targetGamepadFocusTargetBehaviour.targetOnClick;
+                    var targetOnDisable = _targetGamepadFocusTargetBehaviour.targetOnDisable;
+                    var targetOnClick = _targetGamepadFocusTargetBehaviour.targetOnClick;
 
                     _targetGamepadFocusTargetBehaviour.SimulateClick();
 
                     // Priority is targetOnClick and then targetOnDisable.
-                    if (groupTarget != null)
+                    if (targetOnClick != null)
                     {
-                        FocusOn(groupTarget);
+                        FocusOn(targetOnClick);
                     }
                     else if (!GamepadFocusTargetBehaviour.IsValid(_targetGamepadFocusTargetBehaviour))
                     {
-                        FocusOn(lastFocuedTarget);
+                        FocusOn(targetOnDisable);
                     }
 
                     break;

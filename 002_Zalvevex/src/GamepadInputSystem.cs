@@ -6,7 +6,7 @@ namespace Zalvevex
     public class GamepadInputSystem : IExecuteSystem
     {
         [Inject]
-        private readonly IGamepadInputService _gameplayInputService;
+        private readonly IGamepadInputService _gamepadInputService;
         private Contexts _contexts;
 
         private GamepadButton[] _buttonList;
@@ -27,7 +27,7 @@ namespace Zalvevex
             // button becomes a gamepad request.
             if (_contexts.meta.gameState.current == GameState.Gameplay && UnityEngine.Time.timeScale > 0f)
             {
-                if (_gameplayInputService.CheckInput(GamepadButton.Accept))
+                if (_gamepadInputService.CheckInput(GamepadButton.Accept))
                 {
                     _contexts.requests.CreateEntity().isTapInput = true;
                 }
@@ -37,7 +37,7 @@ namespace Zalvevex
                 foreach (var button in _buttonList)
                 {
                     // One request per reported button, so several may be created in one frame.
-                    if (_gameplayInputService.CheckInput(button))
+                    if (_gamepadInputService.CheckInput(button))
                     {
                         _contexts.requests.CreateEntity().AddGamepadInput(button);
                     }
