@@ -83,8 +83,7 @@ namespace Zalvevex.Actor
 		{
 			foreach (var entity in entities) {
 				var actor = (ActorComponent) entity.GetComponent(_actorId);
-				var destroyedObject = actor.instance.GetGameObject();
-				_objectPoolService.Destroy(destroyedObject);
+				_objectPoolService.Destroy(actor.instance.GetGameObject());
 			}
 		}
 	}
