@@ -119,11 +119,11 @@ namespace Zalvevex
             }
 
             EraseContainer();
-            foreach (var element in elementsForContainer)
+            foreach (var data in elementsForContainer)
             {
-                var o = _poolService.Create(this.element.gameObject);
-                o.GetComponent<CarouselElement>().SetData(element, transform);
-                _container.Add(o.gameObject);
+                var elementObject = _poolService.Create(element.gameObject);
+                elementObject.GetComponent<CarouselElement>().SetData(data, transform);
+                _container.Add(elementObject.gameObject);
             }
             SettleObjectsInContainer();
         }
@@ -198,12 +198,12 @@ namespace Zalvevex
             var firstElementDragPositionDifference = _container[0].transform.position.x - _firstElementDragStartPosition;
             // True when the row is dragged past an end: the first element is right of centre or
             // the last is left of it. Small-swipe rounding is then skipped.
-            var firstElementIsInMiddle = _container[0].transform.localPosition.x > 0 || _container[_container.Count - 1].transform.localPosition.x < 0;
+            var isDraggedPastEnd = _container[0].transform.localPosition.x > 0 || _container[_container.Count - 1].transform.localPosition.x < 0;
             // With spacing 2 and smallSwipeMinChange 0.2, a drag of the first element between 0.4
             // and 2 units counts as a small swipe.
             var isSmallSwipe = Math.Abs(firstElementDragPositionDifference) / positionDifference.x >= smallSwipeMinChange
                 && Math.Abs(firstElementDragPositionDifference) < positionDifference.x 
-                && !firstElementIsInMiddle;
+                && !isDraggedPastEnd;
 
             for (int i = 0; i < _container.Count; i++)
             {

@@ -67,15 +67,15 @@ namespace Zalvevex
     {
       var objects = swiper.GetAllObjects();
       _windowOpened = true;
-      foreach (var gameObject in objects)
+      foreach (var elementObject in objects)
       {
-        var biome = gameObject.GetComponent<CarouselElement>().DataCache as Biome;
+        var biome = elementObject.GetComponent<CarouselElement>().DataCache as Biome;
 
         // Centers on the current starting biome. If none matches, nothing is previewed and the
         // labels keep their previous content.
         if (Contexts.sharedInstance.meta.startingBiome.value != biome) continue;
         
-        swiper.CenterSwiperOnObject(gameObject, instant: true);
+        swiper.CenterSwiperOnObject(elementObject, instant: true);
         _previewBiome = biome;
         // Updates directly, without the swap animation.
         UpdateCallback();
@@ -99,9 +99,9 @@ namespace Zalvevex
       }
     }
 
-    void ElementSelected(GameObject aObject)
+    void ElementSelected(GameObject selectedObject)
     {
-      var element = aObject.GetComponent<CarouselElement>();
+      var element = selectedObject.GetComponent<CarouselElement>();
       _previewBiome = element.DataCache as Biome;
       Refresh();
     }
@@ -118,16 +118,16 @@ namespace Zalvevex
 
     void UpdateCallback()
     {
-      var b = _previewBiome;
-      var interactable = _biomeService.IsUnlocked(b);
-      bool isStartingBiome = _biomeService.IsStartingBiome(b);
+      var biome = _previewBiome;
+      var interactable = _biomeService.IsUnlocked(biome);
+      bool isStartingBiome = _biomeService.IsStartingBiome(biome);
       
       confirmButton.interactable = interactable;
       // The confirm image is hidden while the previewed biome is already the starting one.
       _buttonImage.gameObject.SetActive(!isStartingBiome);
       _buttonImage.material = interactable ? null : _grayscale;
       
-      _biomeName.SetText(_localization.GetLocalizedText(b.biomeName));
+      _biomeName.SetText(_localization.GetLocalizedText(biome.biomeName));
       
       if (interactable)
       {
@@ -137,15 +137,15 @@ namespace Zalvevex
       {
         // A level below the requirement gets the level text; otherwise the bonfire visit is what
         // is missing. Both texts receive playerLevel as {0}.
-        if (_contexts.meta.metaLevel.value < b.playerLevel)
+        if (_contexts.meta.metaLevel.value < biome.playerLevel)
         {
           var requirementText = _localization.GetLocalizedText(LEVEL_REQUIRED);
-          _requirementLabel.SetText(string.Format(requirementText, b.playerLevel));
+          _requirementLabel.SetText(string.Format(requirementText, biome.playerLevel));
         }
         else
         {
           var requirementText = _localization.GetLocalizedText(VISIT_REQUIRED);
-          _requirementLabel.SetText(string.Format(requirementText, b.playerLevel));
+          _requirementLabel.SetText(string.Format(requirementText, biome.playerLevel));
         }
         
         _requirementLabel.enabled = true;
@@ -153,7 +153,7 @@ namespace Zalvevex
 
       if (_windowOpened)
       {
-        CheckIfNewUnlocked(b);
+        CheckIfNewUnlocked(biome);
       }
     }
 
