@@ -50,14 +50,14 @@ namespace Zalvevex
 
 		private void InjectInChilndren(System.Collections.IEnumerable collection, DiContainer container)
 		{
-			foreach (var obj in collection) {
-				var feature = obj as InjectableFeature;
+			foreach (var system in collection) {
+				var feature = system as InjectableFeature;
 
 				if (null != feature) {
 					feature.IncjectSelfAndChildren(container);
 				} else {
 					// Plain systems are injected with no extra arguments.
-					container.Inject(obj, _inecjTargs);
+					container.Inject(system, _inecjTargs);
 				}
 			}
 		}

@@ -58,17 +58,17 @@ namespace Zalvevex
         /// </summary>
         public float GetExpBonus(int ownedSkins)
         {
-            float value = 0;
+            float bonus = 0;
 
-            foreach (var variants in skinsVariantsRequiredForExpBonus)
+            foreach (var tier in skinsVariantsRequiredForExpBonus)
             {
-                if (ownedSkins >= variants.skinsRequired && variants.expBonus > value)
+                if (ownedSkins >= tier.skinsRequired && tier.expBonus > bonus)
                 {
-                    value = variants.expBonus;
+                    bonus = tier.expBonus;
                 }
             }
 
-            return value;
+            return bonus;
         }
     }
 }
