@@ -160,10 +160,9 @@ public class SwipeDetector
                 return;
             }
 
-            float move = swipeDistance;
             // Squared comparison skips the square root; with swipeDistance 50, over 2500 squared
             // pixels swipes.
-            if (((touch.position - _referencePoint).sqrMagnitude > move * move) && _swiping)
+            if (((touch.position - _referencePoint).sqrMagnitude > swipeDistance * swipeDistance) && _swiping)
             {
                 OnSwipe((touch.position - _referencePoint).normalized);
                 _swiping = false;
