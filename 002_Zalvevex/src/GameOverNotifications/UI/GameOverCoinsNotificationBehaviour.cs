@@ -38,7 +38,7 @@ namespace Zalvevex.GameOverNotifications.UI
 
             // Cached here because the click and ad callback use this copy, so Refresh must run
             // before the button is used.
-            _currencyCollected = nw.meta.roundEntity.currencyCollected.value;
+            _currencyCollected = _contexts.meta.roundEntity.currencyCollected.value;
 
             coinsText.text = string.Format(_localizationService.GetLocalizedText("GAMEOVER_COINS_COLLECTED"), _currencyCollected);
             // The button is hidden when the ring is owned, when double coins is off, or once
@@ -51,14 +51,14 @@ namespace Zalvevex.GameOverNotifications.UI
         {
             // Needs at least one coin, and drops out once any notice on this window has set
             // HasWatchedAd.
-            return nw.meta.roundEntity.currencyCollected.value > 0 && !_gameOverWindow.HasWatchedAd && _monetizationService.ShouldDisplayDoubleCoinsButton();
+            return _contexts.meta.roundEntity.currencyCollected.value > 0 && !_gameOverWindow.HasWatchedAd && _monetizationService.ShouldDisplayDoubleCoinsButton();
         }
 
         private void OnDoubleCoinsButtonClick()
         {
             // Records the doubled total (50 collected gives 100), while only the extra 50 is added
             // after the ad.
-            nw.meta.CreateEntity().AddDoubleAdSCReward(false, _currencyCollected * 2);
+            _contexts.meta.CreateEntity().AddDoubleAdSCReward(false, _currencyCollected * 2);
             _adService.ShowRewardedAd("DoubleCoins", OnAdWatched);
         }
 
@@ -68,7 +68,7 @@ namespace Zalvevex.GameOverNotifications.UI
             {
                 // The animation target is the balance after the gain, read before AddCurrency
                 // changes it.
-                _animateCurrencyGainedService.AddRequest(doubleCoinsButton.transform.position, (int)nw.meta.currency.value + _currencyCollected);
+                _animateCurrencyGainedService.AddRequest(doubleCoinsButton.transform.position, (int)_contexts.meta.currency.value + _currencyCollected);
                 _currencyService.AddCurrency(_currencyCollected);
 
                 _analyticsService.LogEvent("round_double_rewards", "gold", _currencyCollected);

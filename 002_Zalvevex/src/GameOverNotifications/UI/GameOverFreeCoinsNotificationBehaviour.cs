@@ -38,7 +38,7 @@ namespace Zalvevex.GameOverNotifications.UI
             // Hidden before purchasing, so a second click cannot start another purchase.
             gameObject.SetActive(false);
             // The target is the balance plus the item value, read before the purchase runs.
-            _animateCurrencyGainedService.AddRequest(_button.transform.position, (int)nw.meta.currency.value + ((CurrencyItem)_shopItem.item).value);
+            _animateCurrencyGainedService.AddRequest(_button.transform.position, (int)_contexts.meta.currency.value + ((CurrencyItem)_shopItem.item).value);
             _purchasesService.TryToPurchaseItem(_shopItem, null, null);
         }
 

@@ -23,14 +23,14 @@ namespace Zalvevex.GameOverNotifications.UI
 
         private void OnCollectClick()
         {
-            nw.ui.isShowGachaWindow = true;
+            _contexts.ui.isShowGachaWindow = true;
         }
 
         public override bool IsAvailable()
         {
             // The balance is cast to int first, and a balance equal to the price counts as
             // affordable.
-            return (int)nw.meta.currency.value >= _gachaConfig.gachaShopItem.price.value;
+            return (int)_contexts.meta.currency.value >= _gachaConfig.gachaShopItem.price.value;
         }
     }
 }

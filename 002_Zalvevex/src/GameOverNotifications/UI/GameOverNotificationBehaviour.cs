@@ -17,7 +17,7 @@ namespace Zalvevex.GameOverNotifications.UI
         public int priority;
 
         [Inject] private readonly SfxService _sfxService;
-        [Inject] protected readonly Contexts nw;
+        [Inject] protected readonly Contexts _contexts;
         protected GameOverWindowBehaviour _gameOverWindow;
         private Tween _tween;
 

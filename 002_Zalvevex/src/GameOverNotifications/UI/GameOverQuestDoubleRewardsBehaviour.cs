@@ -56,7 +56,7 @@ namespace Zalvevex.GameOverNotifications.UI
         {
             // true marks the quest reward. The entity holds the doubled total (30 gives 60), while
             // only 30 is added.
-            nw.meta.CreateEntity().AddDoubleAdSCReward(true, _currencyToGain * 2);
+            _contexts.meta.CreateEntity().AddDoubleAdSCReward(true, _currencyToGain * 2);
             _adService.ShowRewardedAd("DoubleCoins", OnAdWatched);
         }
 
@@ -80,7 +80,7 @@ namespace Zalvevex.GameOverNotifications.UI
         private void GiveGoldReward()
         {
             // The target balance is read before AddCurrency.
-            _animateCurrencyGainedService.AddRequest(startAnimateCurrencyPosition.transform.position, (int)nw.meta.currency.value + _currencyToGain);
+            _animateCurrencyGainedService.AddRequest(startAnimateCurrencyPosition.transform.position, (int)_contexts.meta.currency.value + _currencyToGain);
             _currencyService.AddCurrency(_currencyToGain);
             _analyticsService.LogEvent("quest_double_rewards", "gold", _currencyToGain);
         }

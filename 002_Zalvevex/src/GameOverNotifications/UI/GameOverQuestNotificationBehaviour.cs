@@ -139,9 +139,9 @@ namespace Zalvevex.GameOverNotifications.UI
             {
                 // On success the old quest is flagged for destruction and a new one is forced. A
                 // failed ad leaves the quest as it was.
-                nw.meta.ReplaceLastRerolledQuest(_questEntity.questAsset.asset);
+                _contexts.meta.ReplaceLastRerolledQuest(_questEntity.questAsset.asset);
                 _questEntity.flagDestroy = true;
-                nw.meta.isNewQuestForced = true;
+                _contexts.meta.isNewQuestForced = true;
             }
         }
 
@@ -157,8 +157,8 @@ namespace Zalvevex.GameOverNotifications.UI
                 _goldLabelTween.Animate(0f);
                 // Targets are the current balances plus the rewards, read before the claim flag is
                 // set.
-                _animExperienceGainedService.AddRequest(expRewardLabel.transform.position, (int)nw.meta.experience.value + questReward.experience);
-                _animCurrencyGainedService.AddRequest(goldRewardLabel.transform.position, (int)nw.meta.currency.value + questReward.gold);
+                _animExperienceGainedService.AddRequest(expRewardLabel.transform.position, (int)_contexts.meta.experience.value + questReward.experience);
+                _animCurrencyGainedService.AddRequest(goldRewardLabel.transform.position, (int)_contexts.meta.currency.value + questReward.gold);
                 _questEntity.flagClaimQuestReward = true;
             }
         }

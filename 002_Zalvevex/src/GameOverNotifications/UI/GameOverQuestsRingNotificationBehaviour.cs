@@ -18,7 +18,7 @@ namespace Zalvevex.GameOverNotifications.UI
             base.Awake();
             // An Entitas group tracks matching entities as they change, so it is built only once
             // here.
-            questsGroup = nw.meta.GetGroup(MetaMatcher.AllOf(
+            questsGroup = _contexts.meta.GetGroup(MetaMatcher.AllOf(
                 MetaMatcher.Quest,
                 MetaMatcher.QuestAsset,
                 MetaMatcher.Progress,

@@ -7,7 +7,7 @@ namespace Zalvevex.GameOverNotifications.UI
         protected override bool ShouldOfferBeShown()
         {
             // The offer follows any ad revive, or at least one revive paid with currency.
-            return nw.meta.usedAdRevive.value || nw.meta.revivesForCurrencyCount.value >= 1;
+            return _contexts.meta.usedAdRevive.value || _contexts.meta.revivesForCurrencyCount.value >= 1;
         }
 
         protected override string GetSaveKey()

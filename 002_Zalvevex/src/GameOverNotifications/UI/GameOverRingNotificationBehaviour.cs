@@ -28,12 +28,12 @@ namespace Zalvevex.GameOverNotifications.UI
         {
             // The default of -99 lets a first offer through. With 0 rounds and a delay of 5, 0 -
             // (-99) = 99 ≥ 5.
-            return nw.meta.roundsFinished.value - _storageService.GetInt(GetSaveKey(), -99) >= roundsShowDelay;
+            return _contexts.meta.roundsFinished.value - _storageService.GetInt(GetSaveKey(), -99) >= roundsShowDelay;
         }
 
         private bool OwnsItem()
         {
-            return nw.meta.GetEntitiesWithPermanentItem(item).Count >= 1;
+            return _contexts.meta.GetEntitiesWithPermanentItem(item).Count >= 1;
         }
 
         public override void SetVisibility(bool isVisible)
@@ -43,7 +43,7 @@ namespace Zalvevex.GameOverNotifications.UI
             {
                 // Showing records the current round, which restarts the delay. Hiding leaves the
                 // key unchanged.
-                _storageService.SetInt(GetSaveKey(), nw.meta.roundsFinished.value);
+                _storageService.SetInt(GetSaveKey(), _contexts.meta.roundsFinished.value);
             }
         }
     }
