@@ -67,10 +67,10 @@ namespace Zalvevex.GameOverWindow
             _window.Close();
             // Rays go back to alpha 0 so the next open fades them in again. The button stays
             // disabled until ShowButtonCallback.
-            var tmpColor = rays1.color;
-            tmpColor.a = 0f;
-            rays1.color = tmpColor;
-            rays2.color = tmpColor;
+            var raysColor = rays1.color;
+            raysColor.a = 0f;
+            rays1.color = raysColor;
+            rays2.color = raysColor;
             continueButton.interactable = false;
             _topBarService.ShowTopBar();
         }

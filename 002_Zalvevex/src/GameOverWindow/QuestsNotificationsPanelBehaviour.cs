@@ -69,9 +69,9 @@ namespace Zalvevex.GameOverWindow
 
 		protected override void InjectGameOverWindowToPanels(GameOverWindowBehaviour gameOverWindow)
 		{
-			foreach (var q in _questsPanels)
+			foreach (var questPanel in _questsPanels)
 			{
-				q.InjectGameOverWindow(gameOverWindow);
+				questPanel.InjectGameOverWindow(gameOverWindow);
 				_coinsNotification.InjectGameOverWindow(gameOverWindow);
 				doubleRewardsButton.InjectGameOverWindow(gameOverWindow);
 			}
