@@ -181,8 +181,7 @@ namespace Zalvevex.GameOverWindow
 
         private void ChangeLevelCallback()
         {
-            Zalvevex.Common.SecureInt level = _contexts.meta.metaLevelEntity.metaLevel.value;
-            LevelValue = level;
+            LevelValue = _contexts.meta.metaLevelEntity.metaLevel.value;
         }
 
         private void ShowButtonCallback()
