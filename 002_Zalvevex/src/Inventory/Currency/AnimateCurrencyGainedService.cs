@@ -32,9 +32,9 @@ namespace Zalvevex.Inventory.Currency {
         /// one per call; returns null when none match.
         /// </summary>
         public AnimateRequest GetRequest(int targetVal) {
-            AnimateRequest res = requests.Find((req => req.targetValue == targetVal));
-            if (res != null) requests.Remove(res);
-            return res;
+            AnimateRequest request = requests.Find(req => req.targetValue == targetVal);
+            if (request != null) requests.Remove(request);
+            return request;
         }
 
         public void RemoveRequest(AnimateRequest request) {

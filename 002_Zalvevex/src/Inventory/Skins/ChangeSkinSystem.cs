@@ -35,23 +35,23 @@ namespace Zalvevex.Inventory.Skins
             // Only the first request of a batch is applied; the others are flagged as well.
             var request = entities[0];
             ChangeSkin(request);
-            foreach (var e in entities)
+            foreach (var entity in entities)
             {
-                e.flagDestroy = true;
+                entity.flagDestroy = true;
             }
         }
 
-        void ChangeSkin(RequestsEntity e)
+        void ChangeSkin(RequestsEntity request)
         {
-            var skin = e.changeSkinRequest.skin;
-            var skinLevel = e.changeSkinRequest.level;
+            var skin = request.changeSkinRequest.skin;
+            var skinLevel = request.changeSkinRequest.level;
             // The player entity is updated before the views are told, because EquipSkinLevelButton
             // reads currentEquippedSkin while it handles ChangeSkin.
             _contexts.core.playerEntity.ReplaceCurrentEquippedSkin(skin, skinLevel);
             NotifySkinViews(skin, skinLevel);
             // The request is only flagged here. SaveCurrentSkinSystem collects the same
             // ChangeSkinRequest and reads its skin and level.
-            e.flagDestroy = true;
+            request.flagDestroy = true;
         }
 
         private void NotifySkinViews(PlayerSkin newSkin, int skinLevel)

@@ -50,12 +50,12 @@ namespace Zalvevex.Inventory.Skins
             }
         }
 
-        private void AddSkinExperience(MetaEntity unlockedSkin, RequestsEntity entity)
+        private void AddSkinExperience(MetaEntity unlockedSkin, RequestsEntity request)
         {
             // A skin without SkinExperience yet starts from the amount alone.
             var exp = unlockedSkin.hasSkinExperience
-                ? unlockedSkin.skinExperience.value + entity.increaseSkinExperienceRequest.amount
-                : entity.increaseSkinExperienceRequest.amount;
+                ? unlockedSkin.skinExperience.value + request.increaseSkinExperienceRequest.amount
+                : request.increaseSkinExperienceRequest.amount;
 
             
             // The result is clamped to between 0 and the last threshold. With thresholds

@@ -36,11 +36,11 @@ namespace Zalvevex.Inventory.Skins
             SaveSkin(request);
         }
 
-        void SaveSkin(RequestsEntity e)
+        void SaveSkin(RequestsEntity request)
         {
-            var skin = e.changeSkinRequest.skin;
+            var skin = request.changeSkinRequest.skin;
             _storage.SetString("tbs.meta.currentSkin", skin.name);
-            _storage.SetInt("tbs.meta.currentSkinLevel", e.changeSkinRequest.level);
+            _storage.SetInt("tbs.meta.currentSkinLevel", request.changeSkinRequest.level);
             // ChangeSkinSystem flags the request for destroy, not this system.
             _contexts.meta.flagSaveRequest = true;
         }

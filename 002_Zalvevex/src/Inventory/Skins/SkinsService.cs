@@ -103,9 +103,9 @@ namespace Zalvevex.Inventory.Skins
         {
             int count = 0;
 
-            foreach (var unlockedSkinsGroup in _unlockedSkinsGroup)
+            foreach (var unlockedSkinEntity in _unlockedSkinsGroup)
             {
-                count += unlockedSkinsGroup.skinLevel.value;
+                count += unlockedSkinEntity.skinLevel.value;
             }
 
             return count;
@@ -278,11 +278,11 @@ namespace Zalvevex.Inventory.Skins
 
         public int GetNextLevelExp(PlayerSkin skin, int skinLevel)
         {
-            var _skinLevelRequiredExp = skin.expRequiredForLevels;
+            var expRequiredForLevels = skin.expRequiredForLevels;
 
             // Past the last entry this returns 1, which matches the experience threshold in
             // HasMaxLevelAndExp. With [3, 5], level 1 needs 5 and level 2 gets 1.
-            return skinLevel < _skinLevelRequiredExp.Length ? _skinLevelRequiredExp[skinLevel] : 1;
+            return skinLevel < expRequiredForLevels.Length ? expRequiredForLevels[skinLevel] : 1;
         }
 
         /// <summary>
