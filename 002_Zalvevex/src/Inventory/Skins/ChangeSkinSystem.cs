@@ -33,8 +33,7 @@ namespace Zalvevex.Inventory.Skins
         protected override void Execute(List<RequestsEntity> entities)
         {
             // Only the first request of a batch is applied; the others are flagged as well.
-            var request = entities[0];
-            ChangeSkin(request);
+            ChangeSkin(entities[0]);
             foreach (var entity in entities)
             {
                 entity.flagDestroy = true;

@@ -32,8 +32,7 @@ namespace Zalvevex.Inventory.Skins
         protected override void Execute(List<RequestsEntity> entities)
         {
             // Like ChangeSkinSystem, this applies only the first request of a batch.
-            var request = entities[0];
-            SaveSkin(request);
+            SaveSkin(entities[0]);
         }
 
         void SaveSkin(RequestsEntity request)

@@ -91,9 +91,7 @@ namespace Zalvevex.Inventory.Skins
         /// </summary>
         public int UnlockedSkinsCount()
         {
-            int count = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin).count;
-
-            return count;
+            return _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin).count;
         }
 
         /// <summary>
@@ -116,9 +114,7 @@ namespace Zalvevex.Inventory.Skins
             var unlockedSkins = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
             var list = unlockedSkins.GetEntities().ToList();
 
-            int count = list.FindAll(e => e.unlockedSkin.skin.rarity.name == rarity).Count;
-
-            return count;
+            return list.FindAll(e => e.unlockedSkin.skin.rarity.name == rarity).Count;
         }
 
         /// <summary>
@@ -166,16 +162,12 @@ namespace Zalvevex.Inventory.Skins
         /// </summary>
         public bool IsEquiped(PlayerSkin skin)
         {
-            var playerSkin = _contexts.core.playerEntity.currentEquippedSkin.value;
-
-            return skin == playerSkin;
+            return skin == _contexts.core.playerEntity.currentEquippedSkin.value;
         }
 
         public PlayerSkin GetEquiped()
         {
-            var skin = _contexts.core.playerEntity.currentEquippedSkin.value;
-
-            return skin;
+            return _contexts.core.playerEntity.currentEquippedSkin.value;
         }
 
         public PlayerSkin UnlockRandomSkin(out bool isNew, bool avoidDuplicates = false)
