@@ -32,15 +32,14 @@ namespace Zalvevex.Inventory.Skins
         protected override void Execute(List<RequestsEntity> entities)
         {
             // Like ChangeSkinSystem, this applies only the first request of a batch.
-            var request = entities[0];
-            SaveSkin(request);
+            SaveSkin(entities[0]);
         }
 
-        void SaveSkin(RequestsEntity e)
+        void SaveSkin(RequestsEntity request)
         {
-            var skin = e.changeSkinRequest.skin;
+            var skin = request.changeSkinRequest.skin;
             _storage.SetString("tbs.meta.currentSkin", skin.name);
-            _storage.SetInt("tbs.meta.currentSkinLevel", e.changeSkinRequest.level);
+            _storage.SetInt("tbs.meta.currentSkinLevel", request.changeSkinRequest.level);
             // ChangeSkinSystem flags the request for destroy, not this system.
             _contexts.meta.flagSaveRequest = true;
         }

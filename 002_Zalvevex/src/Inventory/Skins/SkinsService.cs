@@ -91,9 +91,7 @@ namespace Zalvevex.Inventory.Skins
         /// </summary>
         public int UnlockedSkinsCount()
         {
-            int count = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin).count;
-
-            return count;
+            return _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin).count;
         }
 
         /// <summary>
@@ -103,9 +101,9 @@ namespace Zalvevex.Inventory.Skins
         {
             int count = 0;
 
-            foreach (var unlockedSkinsGroup in _unlockedSkinsGroup)
+            foreach (var unlockedSkinEntity in _unlockedSkinsGroup)
             {
-                count += unlockedSkinsGroup.skinLevel.value;
+                count += unlockedSkinEntity.skinLevel.value;
             }
 
             return count;
@@ -116,9 +114,7 @@ namespace Zalvevex.Inventory.Skins
             var unlockedSkins = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
             var list = unlockedSkins.GetEntities().ToList();
 
-            int count = list.FindAll(e => e.unlockedSkin.skin.rarity.name == rarity).Count;
-
-            return count;
+            return list.FindAll(e => e.unlockedSkin.skin.rarity.name == rarity).Count;
         }
 
         /// <summary>
@@ -166,16 +162,12 @@ namespace Zalvevex.Inventory.Skins
         /// </summary>
         public bool IsEquiped(PlayerSkin skin)
         {
-            var playerSkin = _contexts.core.playerEntity.currentEquippedSkin.value;
-
-            return skin == playerSkin;
+            return skin == _contexts.core.playerEntity.currentEquippedSkin.value;
         }
 
         public PlayerSkin GetEquiped()
         {
-            var skin = _contexts.core.playerEntity.currentEquippedSkin.value;
-
-            return skin;
+            return _contexts.core.playerEntity.currentEquippedSkin.value;
         }
 
         public PlayerSkin UnlockRandomSkin(out bool isNew, bool avoidDuplicates = false)
@@ -278,11 +270,11 @@ namespace Zalvevex.Inventory.Skins
 
         public int GetNextLevelExp(PlayerSkin skin, int skinLevel)
         {
-            var _skinLevelRequiredExp = skin.expRequiredForLevels;
+            var expRequiredForLevels = skin.expRequiredForLevels;
 
             // Past the last entry this returns 1, which matches the experience threshold in
             // HasMaxLevelAndExp. With [3, 5], level 1 needs 5 and level 2 gets 1.
-            return skinLevel < _skinLevelRequiredExp.Length ? _skinLevelRequiredExp[skinLevel] : 1;
+            return skinLevel < expRequiredForLevels.Length ? expRequiredForLevels[skinLevel] : 1;
         }
 
         /// <summary>
