@@ -142,9 +142,9 @@ namespace Zalvevex.Purchases
 
         protected override void Execute(List<MetaEntity> entities)
         {
-            foreach (var listener in listeners)
+            foreach (var listenerEntity in listeners)
             {
-                listener.coinsAdAvailableListener.listener.OnCoinsAdAvailableChanged(_contexts.meta.isCoinsAdAvailable);
+                listenerEntity.coinsAdAvailableListener.listener.OnCoinsAdAvailableChanged(_contexts.meta.isCoinsAdAvailable);
             }
         }
     }

@@ -26,8 +26,8 @@ namespace Zalvevex.Purchases
 			var items = _currencyShopItemsConfig.items;
 			foreach (var item in items)
 			{
-				var purchasesHistoryEntity = _contexts.meta.CreateEntity();
-				purchasesHistoryEntity.AddCurrencyShopItem(item);
+				var shopItemEntity = _contexts.meta.CreateEntity();
+				shopItemEntity.AddCurrencyShopItem(item);
 			}
 		}
 	}

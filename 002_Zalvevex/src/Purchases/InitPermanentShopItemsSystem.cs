@@ -25,8 +25,8 @@ namespace Zalvevex.Purchases
 			var items = _permanentShopItemsConfig.items;
 			foreach (var item in items)
 			{
-				var purchasesHistoryEntity = _contexts.meta.CreateEntity();
-				purchasesHistoryEntity.AddPermanentShopItem(item);
+				var shopItemEntity = _contexts.meta.CreateEntity();
+				shopItemEntity.AddPermanentShopItem(item);
 			}
 		}
 	}

@@ -31,9 +31,9 @@ namespace Zalvevex.Purchases
 
         protected override void Execute(List<MetaEntity> entities)
         {
-            foreach (var listener in listeners)
+            foreach (var listenerEntity in listeners)
             {
-                listener.freeCoinsAvailableListener.listener.OnFreeCoinsAvailableChanged(_contexts.meta.isFreeCoinsAvailable);
+                listenerEntity.freeCoinsAvailableListener.listener.OnFreeCoinsAvailableChanged(_contexts.meta.isFreeCoinsAvailable);
             }
         }
     }

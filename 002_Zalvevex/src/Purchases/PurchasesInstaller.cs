@@ -16,9 +16,9 @@ namespace Zalvevex.Purchases
             Container.BindInstance(purchasesConfig);
             purchasesConfig.BindConfigs(Container);
             // Currency assets also need injection, and the config does not queue them.
-            foreach (var item in purchasesConfig.currencies)
+            foreach (var currency in purchasesConfig.currencies)
             {
-                Container.QueueForInject(item);
+                Container.QueueForInject(currency);
             }
             
             Container.Bind<InAppPopupService>().AsTransient();

@@ -59,14 +59,14 @@ namespace Zalvevex.Purchases.UI
 				return;
 			}
 
-			bool isFree = _shopItem.IsAvailable();
+			bool isAvailable = _shopItem.IsAvailable();
 
-			waitPanel.SetActive(!isFree);
+			waitPanel.SetActive(!isAvailable);
 			// Claimable now, but the button only works when a rewarded ad is also ready.
-			buyButton.interactable = isFree && _isReady;
-			buyButton.gameObject.SetActive(isFree);
+			buyButton.interactable = isAvailable && _isReady;
+			buyButton.gameObject.SetActive(isAvailable);
 			priceLabel.SetText(_shopItem.item.name + "<sprite name=coin>");
-			if (isFree)
+			if (isAvailable)
 			{
 				if (_isReady)
 				{
@@ -81,8 +81,8 @@ namespace Zalvevex.Purchases.UI
 			{
 				// Counts down to the stored date; with no stored value it falls back to 0.
 				var serializedDate = _storage.GetLong("tbs.meta.nextDailyAdCurrencyDate", 0);
-				var lastPaid = DateTime.FromBinary(serializedDate);
-				waitCounter.Set(lastPaid, true);
+				var nextAdDate = DateTime.FromBinary(serializedDate);
+				waitCounter.Set(nextAdDate, true);
 			}
 		}
 

@@ -26,17 +26,17 @@ namespace Zalvevex.Purchases.UI {
 				panelsScroll.content.anchoredPosition = new Vector2(panelsScroll.content.anchoredPosition.x, 0f);
 		}
 
-		public void OnShopTargetPanel(UiEntity entity, GameObject gameObject) {
-			FocusOnPanel(gameObject);
+		public void OnShopTargetPanel(UiEntity entity, GameObject panel) {
+			FocusOnPanel(panel);
 		}
 
-		private void FocusOnPanel(GameObject o) {
+		private void FocusOnPanel(GameObject panel) {
 			var scrollRect = panelsScroll.GetComponent<RectTransform>();
 			var content = panelsScroll.content;
-			var rt = o.GetComponent<RectTransform>();
+			var panelRect = panel.GetComponent<RectTransform>();
 			// Centres the panel in the view. For example, a panel at y -600 that is 200 tall, in
 			// an 800-tall view, gives 600 - 400 + 100 = 300.
-			var newOffset = -rt.anchoredPosition.y - scrollRect.rect.height / 2f + rt.rect.height / 2;					
+			var newOffset = -panelRect.anchoredPosition.y - scrollRect.rect.height / 2f + panelRect.rect.height / 2;					
 			content.anchoredPosition = new Vector2(content.anchoredPosition.x, newOffset);
 			// Clearing the target means the next open without a new target scrolls back to the
 			// top.
