@@ -73,11 +73,10 @@ namespace Zalvevex.Purchases
 
         public void Initialize()
         {
-            var storageService = _storageService;
             var meta = _contexts.meta.CreateEntity();
             // The key must match SaveNextCoinsAdAvailableSystem. A missing value reads as 0, which
             // FromBinary turns into DateTime.MinValue, so the offer starts out available.
-            meta.ReplaceCoinsAdAvailableDate(DateTime.FromBinary(storageService.GetLong("tbs.meta.nextDailyAdCurrencyDate", 0)));
+            meta.ReplaceCoinsAdAvailableDate(DateTime.FromBinary(_storageService.GetLong("tbs.meta.nextDailyAdCurrencyDate", 0)));
         }
     }
 

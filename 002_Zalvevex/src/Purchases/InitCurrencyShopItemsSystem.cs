@@ -23,8 +23,7 @@ namespace Zalvevex.Purchases
 		/// </summary>
 		public void Initialize()
 		{
-			var items = _currencyShopItemsConfig.items;
-			foreach (var item in items)
+			foreach (var item in _currencyShopItemsConfig.items)
 			{
 				var shopItemEntity = _contexts.meta.CreateEntity();
 				shopItemEntity.AddCurrencyShopItem(item);

@@ -22,8 +22,7 @@ namespace Zalvevex.Purchases
 		/// </summary>
 		public void Initialize()
 		{
-			var items = _permanentShopItemsConfig.items;
-			foreach (var item in items)
+			foreach (var item in _permanentShopItemsConfig.items)
 			{
 				var shopItemEntity = _contexts.meta.CreateEntity();
 				shopItemEntity.AddPermanentShopItem(item);
