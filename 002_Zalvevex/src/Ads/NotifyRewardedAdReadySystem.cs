@@ -7,13 +7,13 @@ namespace Zalvevex.Ads
 {
     public class NotifyRewardedAdReadySystem : ReactiveSystem<MetaEntity>
     {
-        private IGroup<MetaEntity> _entityGroup;
+        private IGroup<MetaEntity> _listeners;
 
         [Inject] public IAdService _adService;
         
         public NotifyRewardedAdReadySystem(Contexts contexts) : base(contexts.meta)
         {
-            _entityGroup = contexts.meta.GetGroup(MetaMatcher.RewardedAdReadyListener);
+            _listeners = contexts.meta.GetGroup(MetaMatcher.RewardedAdReadyListener);
         }
 
         protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
@@ -36,7 +36,7 @@ namespace Zalvevex.Ads
         {
             // Loops over the listeners, not the collected entities. Several ready entities in one
             // frame still give each listener one call with the current readiness.
-            foreach (var entity in _entityGroup) {
+            foreach (var entity in _listeners) {
                 entity.rewardedAdReadyListener.listener.OnRewardedAdReady(_adService.IsAdReady(AdProvider.AdType.Rewarded));
             }
         }
