@@ -23,11 +23,10 @@ namespace Zalvevex.Purchases
 		/// </summary>
 		public void Initialize()
 		{
-			var items = _currencyShopItemsConfig.items;
-			foreach (var item in items)
+			foreach (var item in _currencyShopItemsConfig.items)
 			{
-				var purchasesHistoryEntity = _contexts.meta.CreateEntity();
-				purchasesHistoryEntity.AddCurrencyShopItem(item);
+				var shopItemEntity = _contexts.meta.CreateEntity();
+				shopItemEntity.AddCurrencyShopItem(item);
 			}
 		}
 	}

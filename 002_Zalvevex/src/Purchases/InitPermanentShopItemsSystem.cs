@@ -22,11 +22,10 @@ namespace Zalvevex.Purchases
 		/// </summary>
 		public void Initialize()
 		{
-			var items = _permanentShopItemsConfig.items;
-			foreach (var item in items)
+			foreach (var item in _permanentShopItemsConfig.items)
 			{
-				var purchasesHistoryEntity = _contexts.meta.CreateEntity();
-				purchasesHistoryEntity.AddPermanentShopItem(item);
+				var shopItemEntity = _contexts.meta.CreateEntity();
+				shopItemEntity.AddPermanentShopItem(item);
 			}
 		}
 	}
