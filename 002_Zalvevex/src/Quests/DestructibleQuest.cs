@@ -21,9 +21,9 @@ namespace Zalvevex.Quests {
 		/// order. The tier is matched against questId.
 		/// </summary>
 		public override string GetDescription(int tier, int goal, string[] parameters) {
-			var str = _localization.GetLocalizedText(questDesc);
-			var arg = _localization.GetLocalizedText(GetDestructibleType(tier).locString);
-			return string.Format(str, arg, goal);
+			var format = _localization.GetLocalizedText(questDesc);
+			var destructibleName = _localization.GetLocalizedText(GetDestructibleType(tier).locString);
+			return string.Format(format, destructibleName, goal);
 		}
 
 		public BasicDestructible GetDestructibleType(int tier) {

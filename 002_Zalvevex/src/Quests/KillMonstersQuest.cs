@@ -58,7 +58,7 @@ namespace Zalvevex.Quests {
 
 		public override string[] GenerateQuestParameters(int questId) {
 			var questSettings = GetSettingsWithId(questId) as KillMonstersQuestTierSettings;
-			var rareMonsters = new List<Enemy>();
+			var enemiesOfRarity = new List<Enemy>();
 			var enemies = new List<Enemy>();
 			
 			var topBiome = _biomeService.GetTopUnlockedBiome();
@@ -68,14 +68,14 @@ namespace Zalvevex.Quests {
 			// fromBiome is 1-based, so fromBiome 1 reads _biomes[0].
 			foreach (var enemy in _biomes[questSettings.fromBiome - 1].enemies) {
 				if (enemy.rarity == rarity) {
-					rareMonsters.Add(enemy);
+					enemiesOfRarity.Add(enemy);
 				}
 				enemies.Add(enemy);
 			}
 
 			// Picks a random enemy of the tier's rarity, or any enemy of that biome if none match.
 			// An empty enemy list makes the index fail.
-			return rareMonsters.Count > 0 ? new[] {rareMonsters[UnityEngine.Random.Range(0, rareMonsters.Count)].name} : new[] {enemies[UnityEngine.Random.Range(0, enemies.Count)].name};
+			return enemiesOfRarity.Count > 0 ? new[] {enemiesOfRarity[UnityEngine.Random.Range(0, enemiesOfRarity.Count)].name} : new[] {enemies[UnityEngine.Random.Range(0, enemies.Count)].name};
 		}
 	}
 	

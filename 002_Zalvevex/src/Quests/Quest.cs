@@ -41,17 +41,17 @@ namespace Zalvevex.Quests {
 		/// largest available questId, whatever the array order.
 		/// </summary>
 		public int GetHighestAvailableTier() {
-			var res = -1;
+			var highestTier = -1;
 
 			foreach (var tierSettings in GetTierSettings()) {
 				if(!tierSettings.IsAvailable((int) _contexts.meta.metaLevel.value)) continue;
 				else {
-					if(tierSettings.questId > res)
-						res = tierSettings.questId;
+					if(tierSettings.questId > highestTier)
+						highestTier = tierSettings.questId;
 				}
 			}
 
-			return res;
+			return highestTier;
 		}
 
 		/// <summary>

@@ -93,7 +93,7 @@ namespace Zalvevex.Quests
 
 			// Offset from trap to player on the x/z plane, with height set to 0 so it cannot
 			// change the angle. For example, player (5,3) and trap at x 2, z 3 give (3,0,0).
-			var trapPos = new Vector3(player.tileCoords.x - aTileEntity.position.value.x, 0,
+			var trapToPlayer = new Vector3(player.tileCoords.x - aTileEntity.position.value.x, 0,
 				player.tileCoords.y - aTileEntity.position.value.z);
 			var trapForward = _componentCache.GetComponent<CycleShooterBehaviour>(
 				aTileEntity.actor.instance.GetGameObject()).graphics.forward;
@@ -101,7 +101,7 @@ namespace Zalvevex.Quests
 			// A trap counts only when it faces the player to within about 18 degrees (acos 0.95 ≈
 			// 18.2°). If the player stands on the trap's own tile, the offset is zero, the dot
 			// product is 0, and the trap does not count.
-			if (Vector3.Dot(trapPos.normalized, trapForward) > 0.95f)
+			if (Vector3.Dot(trapToPlayer.normalized, trapForward) > 0.95f)
 			{
 				// Walks tile by tile along the trap's facing, starting one tile in front of it, up to
 				// the player's row.
@@ -179,9 +179,9 @@ namespace Zalvevex.Quests
 				if (e.trapTile.instance is ShooterCycleTrapTile && !WasThreateningPlayer(e) &&
 				    IsThreateningPlayer(e))
 				{
-					CoreEntity ce = _contexts.core.CreateEntity();
-					e.Retain(ce);
-					ce.AddThreateningShooterTrap(e);
+					CoreEntity trackingEntity = _contexts.core.CreateEntity();
+					e.Retain(trackingEntity);
+					trackingEntity.AddThreateningShooterTrap(e);
 				}
 			}
 		}
@@ -567,9 +567,9 @@ namespace Zalvevex.Quests
 
 		private bool IsTargetedTileset(Tileset target, Tileset[] list)
 		{
-			foreach (var l in list)
+			foreach (var tileset in list)
 			{
-				if (l == target)
+				if (tileset == target)
 				{
 					return true;
 				}
@@ -648,12 +648,12 @@ namespace Zalvevex.Quests
 		/// </summary>
 		protected override void OnEnter(GameState previous)
 		{
-			foreach (var quest in _quests)
+			foreach (var questEntity in _quests)
 			{
-				Quest q = quest.questAsset.asset as Quest;
-				if (q.GetSettingsWithId(quest.questTier.value).isOneRunQuest)
+				Quest quest = questEntity.questAsset.asset as Quest;
+				if (quest.GetSettingsWithId(questEntity.questTier.value).isOneRunQuest)
 				{
-					quest.ReplaceProgress(0);
+					questEntity.ReplaceProgress(0);
 				}
 			}
 		}
@@ -833,13 +833,13 @@ namespace Zalvevex.Quests
 
 		protected override void Execute(List<MetaEntity> entities)
 		{
-			foreach (var meta in entities)
+			foreach (var questEntity in entities)
 			{
 				// Only moves the date forward, so an older claim never lowers it. The last-claimed
 				// date must already exist.
-				if (meta.claimedTime.value > _contexts.meta.lastQuestClaimedDate.value)
+				if (questEntity.claimedTime.value > _contexts.meta.lastQuestClaimedDate.value)
 				{
-					_contexts.meta.ReplaceLastQuestClaimedDate(meta.claimedTime.value);
+					_contexts.meta.ReplaceLastQuestClaimedDate(questEntity.claimedTime.value);
 				}
 			}
 		}
@@ -879,13 +879,13 @@ namespace Zalvevex.Quests
 			}
 			else
 			{
-				foreach (var meta in entities)
+				foreach (var entity in entities)
 				{
 					// A claim after the current date pushes it one interval from the old date, not
 					// from the claim time. For example, date 10:00, interval 3600 and a claim at
 					// 10:30 give 11:00. Later claims in the same batch compare against the updated
 					// date.
-					if (meta.claimedTime.value > _contexts.meta.nextQuestAvailableDate.value)
+					if (entity.claimedTime.value > _contexts.meta.nextQuestAvailableDate.value)
 					{
 						_contexts.meta.ReplaceNextQuestAvailableDate(_contexts.meta.nextQuestAvailableDate.value
 							.AddSeconds(_questsConfig.claimQuestInterval));

@@ -15,9 +15,9 @@ namespace Zalvevex.Quests {
 		/// The tier is looked up by questId. Only the biome name is formatted, never the goal.
 		/// </summary>
 		public override string GetDescription(int questId, int goal, string[] parameters) {
-			var sett = GetSettingsWithId(questId) as VisitBiomesQuestTierSettings;
+			var settings = GetSettingsWithId(questId) as VisitBiomesQuestTierSettings;
 			return string.Format(_localization.GetLocalizedText(localizationKey),
-				_localization.GetLocalizedText(sett.biome.biomeName));
+				_localization.GetLocalizedText(settings.biome.biomeName));
 		}
 	}
 	

@@ -16,10 +16,10 @@ namespace Zalvevex.Quests {
 		/// goal.
 		/// </summary>
 		public override string GetDescription(int tier, int goal, string[] parameters) {
-			var sett = GetSettingsWithId(tier) as VisitTilesetsQuestTierSettings;
+			var settings = GetSettingsWithId(tier) as VisitTilesetsQuestTierSettings;
 			
 			return string.Format(_localization.GetLocalizedText(localizationKey),
-				_localization.GetLocalizedText(sett.tilesets.name_key));
+				_localization.GetLocalizedText(settings.tilesets.name_key));
 		}
 	}
 	
