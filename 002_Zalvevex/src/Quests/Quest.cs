@@ -24,8 +24,7 @@ namespace Zalvevex.Quests {
 		public abstract QuestTierSettings[] GetTierSettings();
 
 		public virtual bool IsAvailable(int questId) {
-			var settings = GetSettingsWithId(questId);
-			return settings.IsAvailable((int) _contexts.meta.metaLevel.value);
+			return GetSettingsWithId(questId).IsAvailable((int) _contexts.meta.metaLevel.value);
 		}
 
 		/// <summary>
@@ -66,8 +65,7 @@ namespace Zalvevex.Quests {
 		}
 
 		public int GetRandomGoal(int questId) {
-			var sett = GetSettingsWithId(questId);
-			return sett.GetRandomGoal(goalMultiple);
+			return GetSettingsWithId(questId).GetRandomGoal(goalMultiple);
 		}
 
 		public QuestReward GetReward(int questId) {
@@ -82,8 +80,7 @@ namespace Zalvevex.Quests {
 		/// Only the goal fills {0}, and the parameters are ignored.
 		/// </summary>
 		public virtual string GetDescription(int questId, int goal, string[] parameters) {
-			var loc = _localization.GetLocalizedText(localizationKey);
-			return string.Format(loc, goal);
+			return string.Format(_localization.GetLocalizedText(localizationKey), goal);
 		}
 
 	}

@@ -650,7 +650,7 @@ namespace Zalvevex.Quests
 		{
 			foreach (var questEntity in _quests)
 			{
-				Quest quest = questEntity.questAsset.asset as Quest;
+				var quest = questEntity.questAsset.asset;
 				if (quest.GetSettingsWithId(questEntity.questTier.value).isOneRunQuest)
 				{
 					questEntity.ReplaceProgress(0);
@@ -694,9 +694,8 @@ namespace Zalvevex.Quests
 		{
 			// Writes the whole quest group rather than only the collected entities, so a batch of
 			// changes results in one write.
-			var entitiesArray = _questsGroup.GetEntities();
 			_storageService.SetString("tbs.meta.activeQuests",
-				JsonUtility.ToJson(new QuestSaveDataContainer(entitiesArray)));
+				JsonUtility.ToJson(new QuestSaveDataContainer(_questsGroup.GetEntities())));
 		}
 	}
 
