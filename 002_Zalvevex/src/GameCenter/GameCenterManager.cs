@@ -71,9 +71,7 @@ namespace Zalvevex.GameCenter
 
             if (IsUserAuthenticated())
             {
-                var platformDependentId = _leaderboardConfig.GetPlatformDependentId(scoreId);
-
-                ReportScore(score, platformDependentId);
+                ReportScore(score, _leaderboardConfig.GetPlatformDependentId(scoreId));
             }
         }
 
