@@ -24,8 +24,7 @@ namespace Zalvevex.Quests {
 		public abstract QuestTierSettings[] GetTierSettings();
 
 		public virtual bool IsAvailable(int questId) {
-			var settings = GetSettingsWithId(questId);
-			return settings.IsAvailable((int) _contexts.meta.metaLevel.value);
+			return GetSettingsWithId(questId).IsAvailable((int) _contexts.meta.metaLevel.value);
 		}
 
 		/// <summary>
@@ -41,17 +40,17 @@ namespace Zalvevex.Quests {
 		/// largest available questId, whatever the array order.
 		/// </summary>
 		public int GetHighestAvailableTier() {
-			var res = -1;
+			var highestTier = -1;
 
 			foreach (var tierSettings in GetTierSettings()) {
 				if(!tierSettings.IsAvailable((int) _contexts.meta.metaLevel.value)) continue;
 				else {
-					if(tierSettings.questId > res)
-						res = tierSettings.questId;
+					if(tierSettings.questId > highestTier)
+						highestTier = tierSettings.questId;
 				}
 			}
 
-			return res;
+			return highestTier;
 		}
 
 		/// <summary>
@@ -66,8 +65,7 @@ namespace Zalvevex.Quests {
 		}
 
 		public int GetRandomGoal(int questId) {
-			var sett = GetSettingsWithId(questId);
-			return sett.GetRandomGoal(goalMultiple);
+			return GetSettingsWithId(questId).GetRandomGoal(goalMultiple);
 		}
 
 		public QuestReward GetReward(int questId) {
@@ -82,8 +80,7 @@ namespace Zalvevex.Quests {
 		/// Only the goal fills {0}, and the parameters are ignored.
 		/// </summary>
 		public virtual string GetDescription(int questId, int goal, string[] parameters) {
-			var loc = _localization.GetLocalizedText(localizationKey);
-			return string.Format(loc, goal);
+			return string.Format(_localization.GetLocalizedText(localizationKey), goal);
 		}
 
 	}
