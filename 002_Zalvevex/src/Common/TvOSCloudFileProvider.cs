@@ -12,7 +12,7 @@ namespace Zalvevex.Common
         /// Events start with empty handlers, so raising them never needs a null check.
         /// </summary>
         public event Action OnCloudSaved = () => { };
-        public event Action<string> OnCloudLoaded = (a) => { };
+        public event Action<string> OnCloudLoaded = (json) => { };
 
         public bool IsTimeout() {
             return false;

@@ -45,30 +45,30 @@ namespace Zalvevex.Common.GUI
 			Display(modalParams);
 		}
 
-		private void Display(ModalWindowParams p)
+		private void Display(ModalWindowParams modalParams)
 		{
-			SetText(header, p.header);
-			SetText(content, p.content);
-			SetSprite(icon, p.icon);
-			SetSprite(image, p.image);
-			if (image != null && p.imageLayoutHeight > 0f)
+			SetText(header, modalParams.header);
+			SetText(content, modalParams.content);
+			SetSprite(icon, modalParams.icon);
+			SetSprite(image, modalParams.image);
+			if (image != null && modalParams.imageLayoutHeight > 0f)
 			{
-				image.rectTransform.sizeDelta = new Vector2(image.rectTransform.sizeDelta.x, p.imageLayoutHeight);
+				image.rectTransform.sizeDelta = new Vector2(image.rectTransform.sizeDelta.x, modalParams.imageLayoutHeight);
 			}
 
 			if (renderTextureImage != null)
 			{
-				renderTextureImage.gameObject.SetActive(p.renderTexture != null);
-				renderTextureImage.texture = p.renderTexture;
-				renderTextureImage.rectTransform.sizeDelta = p.renderTextureSize;
+				renderTextureImage.gameObject.SetActive(modalParams.renderTexture != null);
+				renderTextureImage.texture = modalParams.renderTexture;
+				renderTextureImage.rectTransform.sizeDelta = modalParams.renderTextureSize;
 			}
 
 			if (closeButton != null)
 			{
-				closeButton.gameObject.SetActive(p.closeEnabled);
+				closeButton.gameObject.SetActive(modalParams.closeEnabled);
 			}
 
-			foreach (var setUp in p.buttons)
+			foreach (var setUp in modalParams.buttons)
 			{
 				AddButton(setUp);
 			}
