@@ -34,19 +34,19 @@ namespace Zalvevex.UI.Carousel
         }
         protected override void Refresh(CarouselElement selected)
         {
-            bool unlockedSkin = false;
-            foreach (var s in newSkinsUnlocked)
+            bool isNewSkin = false;
+            foreach (var skin in newSkinsUnlocked)
             {
-                if (s == selected.DataCache)
+                if (skin == selected.DataCache)
                 {
-                    unlockedSkin = true;
+                    isNewSkin = true;
                     break;
                 }
             }
 
             // Deactivates its own GameObject when the selected skin is not new.
-            gameObject.SetActive(unlockedSkin);
-            if (unlockedSkin)
+            gameObject.SetActive(isNewSkin);
+            if (isNewSkin)
             {
                 // The skin is removed after showing, so the marker appears once per unlock.
                 newSkinsUnlocked.Remove(selected.DataCache as PlayerSkin);

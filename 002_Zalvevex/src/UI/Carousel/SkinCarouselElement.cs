@@ -76,24 +76,24 @@ namespace Zalvevex.UI.Carousel
                 return;
             }
             var item = DataCache as PlayerSkin;
-            var equippedTuple = _contexts.core.playerEntity.currentEquippedSkin;
+            var equippedSkin = _contexts.core.playerEntity.currentEquippedSkin;
             // The equipped skin shows its current level's material. Every other skin shows level
             // 1.
-            var material = equippedTuple.value == item ? _skinsService.GetSkinLevelMaterial(equippedTuple.value, equippedTuple.level) : _skinsService.GetSkinLevelMaterial(item, 1);
-            foreach (var skinMeshRenderers in _goSkinnedMeshRenderers)
+            var material = equippedSkin.value == item ? _skinsService.GetSkinLevelMaterial(equippedSkin.value, equippedSkin.level) : _skinsService.GetSkinLevelMaterial(item, 1);
+            foreach (var skinnedMeshRenderer in _goSkinnedMeshRenderers)
             {
-                skinMeshRenderers.material = material;
+                skinnedMeshRenderer.material = material;
             }
 
             var isUnlocked = _skinsService.IsUnlocked(item);
             // Reading .material gives each renderer its own copy, so the shader swap leaves the
             // service's shared material untouched.
-            foreach (var skinMeshRenderers in _goSkinnedMeshRenderers)
+            foreach (var skinnedMeshRenderer in _goSkinnedMeshRenderers)
             {
-                skinMeshRenderers.material.shader = isUnlocked ? normalShader : grayScaleShader;
+                skinnedMeshRenderer.material.shader = isUnlocked ? normalShader : grayScaleShader;
                 if (!isUnlocked)
                 {
-                    skinMeshRenderers.material.SetFloat("_GSF", grayscaleIntensity);
+                    skinnedMeshRenderer.material.SetFloat("_GSF", grayscaleIntensity);
                 }
             }
         }
