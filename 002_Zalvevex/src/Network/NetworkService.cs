@@ -78,12 +78,12 @@ namespace Zalvevex.Network
 			}
 		}
 
-		private void NetworkConnectionChanged(bool value)
+		private void NetworkConnectionChanged(bool isConnected)
 		{
 			// Listeners hear only real changes, not every check.
-			if (value != hasNetworkConnection)
+			if (isConnected != hasNetworkConnection)
 			{
-				hasNetworkConnection = value;
+				hasNetworkConnection = isConnected;
 
 				NotifyNetworkStateListeners(hasNetworkConnection);
 			}
