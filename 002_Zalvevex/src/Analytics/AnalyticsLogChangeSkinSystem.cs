@@ -29,9 +29,7 @@ namespace Zalvevex.Analytics
         /// </summary>
         protected override void Execute(List<RequestsEntity> entities)
         {
-            var entity = entities[0];
-            var skin = entity.changeSkinRequest.skin;
-            _analyticsService.LogEvent("skin_equipped", "skin_id", skin.name);
+            _analyticsService.LogEvent("skin_equipped", "skin_id", entities[0].changeSkinRequest.skin.name);
         }
     }
 }

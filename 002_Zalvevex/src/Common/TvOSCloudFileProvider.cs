@@ -28,7 +28,6 @@ namespace Zalvevex.Common
         }
 
         public void Load() {
-            string json = string.Empty;
             return;
         }
     }

@@ -23,8 +23,7 @@ namespace Zalvevex.GUI
             // otherwise the canvas keeps its serialized value.
             if (_displayChecker.Check())
             {
-                var canvasScaler = GetComponent<CanvasScaler>();
-                canvasScaler.referenceResolution = _displayChecker.refResolution;
+                GetComponent<CanvasScaler>().referenceResolution = _displayChecker.refResolution;
             }
         }
     }

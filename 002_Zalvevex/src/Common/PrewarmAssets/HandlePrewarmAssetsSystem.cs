@@ -47,13 +47,9 @@ namespace Zalvevex.Common.PrewarmAssets
         {
             // Execute re-reads both conditions from the unique entities, so it does not matter
             // which entity was collected.
-            var prewarmRequested = _contexts.requests.isPrewarmAssetsRequest;
-            if (!prewarmRequested) return;
+            if (!_contexts.requests.isPrewarmAssetsRequest) return;
 
-            var gameState = _contexts.meta.gameState.current;
-            var isMainMenu = gameState == GameState.MainMenu;
-
-            if (isMainMenu)
+            if (_contexts.meta.gameState.current == GameState.MainMenu)
             {
                 Prewarm();
             }
