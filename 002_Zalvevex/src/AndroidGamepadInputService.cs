@@ -14,9 +14,9 @@ namespace Zalvevex
 
         private bool upPressed = false;
 
-        public bool CheckInput(GamepadButton arrow)
+        public bool CheckInput(GamepadButton button)
         {
-            switch (arrow)
+            switch (button)
             {
                 case GamepadButton.Up:
                 {

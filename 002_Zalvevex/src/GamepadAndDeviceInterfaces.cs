@@ -22,7 +22,7 @@ namespace Zalvevex
 
     public interface IGamepadInputService
     {
-        bool CheckInput(GamepadButton arrow);
+        bool CheckInput(GamepadButton button);
     }
 
     public interface IWindowOpenedListener

@@ -13,9 +13,9 @@ namespace Zalvevex
         private bool isButtonRight = false;
         private bool isButtonUp = false;
 
-        public bool CheckInput(GamepadButton arrow)
+        public bool CheckInput(GamepadButton button)
         {
-            switch (arrow)
+            switch (button)
             {
                 case GamepadButton.Up:
                     return Input.GetKeyDown(KeyCode.UpArrow);

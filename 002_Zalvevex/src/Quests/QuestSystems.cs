@@ -644,7 +644,7 @@ namespace Zalvevex.Quests
 
 		/// <summary>
 		/// Entering the main menu zeroes progress only for tiers marked as one-run. Other quests
-		/// keep their progress across runs. Each quest asset must be a Quest.
+		/// keep their progress across runs.
 		/// </summary>
 		protected override void OnEnter(GameState previous)
 		{

@@ -27,9 +27,9 @@ namespace Zalvevex.Inventory.Currency
 
         protected override void Execute(List<MetaEntity> entities)
         {
-            foreach (var entity in entities)
+            foreach (var e in entities)
             {
-                _currencyService.AddCurrency(entity.questAsset.asset.GetReward(entity.questTier.value).gold);
+                _currencyService.AddCurrency(e.questAsset.asset.GetReward(e.questTier.value).gold);
             }
         }
     }

@@ -34,9 +34,9 @@ namespace Zalvevex.Inventory.Skins
         {
             // Only the first request of a batch is applied; the others are flagged as well.
             ChangeSkin(entities[0]);
-            foreach (var entity in entities)
+            foreach (var e in entities)
             {
-                entity.flagDestroy = true;
+                e.flagDestroy = true;
             }
         }
 

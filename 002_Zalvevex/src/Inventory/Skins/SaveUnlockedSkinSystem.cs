@@ -52,12 +52,12 @@ namespace Zalvevex.Inventory.Skins
         private void SaveSkins()
         {
             _skinProgressInfoBuffer.Clear();
-            foreach (var entity in _unlockedSkins)
+            foreach (var e in _unlockedSkins)
             {
                 // Stores the name, level and experience per skin. InitUnlockedSkinsSystem reads
                 // them back in this form.
                 _skinProgressInfoBuffer.Add(
-                    new SkinProgressInfo(entity.unlockedSkin.skin.name, entity.skinLevel.value, entity.skinExperience.value));
+                    new SkinProgressInfo(e.unlockedSkin.skin.name, e.skinLevel.value, e.skinExperience.value));
             }
             _storageService.SetString("tbs.meta.unlockedSkinsProgress", JsonUtility.ToJson(new SkinsProgressList(_skinProgressInfoBuffer)));
             _contexts.meta.flagSaveRequest = true;
